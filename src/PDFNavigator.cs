@@ -4,12 +4,9 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Locations;
 using Android.OS;
 using Android.Preferences;
-using Android.Text;
 using Android.Views;
-using Newtonsoft.Json;
 
 using Android.Widget;
 

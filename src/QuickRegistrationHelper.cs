@@ -12,7 +12,6 @@ using Android.Util;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using Java.Security;
 
 namespace EFBHD
 {

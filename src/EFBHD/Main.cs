@@ -17,7 +17,6 @@ using System.Threading;
 using Android.Graphics.Drawables;
 using System.Timers;
 using EFBHD;
-using Android.Locations;
 
 namespace EFBHD
 {

@@ -114,7 +114,7 @@ namespace EFBHD
 				}
 			}
 		
-			ListAdapter = new FileOrFolderAdapter(this, fileList);
+			ListAdapter = new WXFileOrFolderAdapter(this, fileList);
 		}
 	}
 }

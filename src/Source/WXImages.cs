@@ -11,7 +11,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Widget;
 using Android.Util;
-using Android.Gestures;
 using Android.Graphics;
 using Android.Content.Res;
 using Android.Views;

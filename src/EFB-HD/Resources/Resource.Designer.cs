@@ -30,6 +30,9 @@ namespace EFBHD
 			// aapt resource value: 0x7f040002
 			public const int shrink = 2130968578;
 			
+			// aapt resource value: 0x7f040003
+			public const int spin_me = 2130968579;
+			
 			static Animation()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -124,8 +127,26 @@ namespace EFBHD
 			// aapt resource value: 0x7f020002
 			public const int airport_seaplane = 2130837506;
 			
+			// aapt resource value: 0x7f020040
+			public const int akwac32x32 = 2130837568;
+			
+			// aapt resource value: 0x7f020041
+			public const int auonc32x32 = 2130837569;
+			
+			// aapt resource value: 0x7f020042
+			public const int backarrow = 2130837570;
+			
+			// aapt resource value: 0x7f020043
+			public const int background_tablet = 2130837571;
+			
+			// aapt resource value: 0x7f020044
+			public const int blank_32x32 = 2130837572;
+			
 			// aapt resource value: 0x7f020003
 			public const int blank_back = 2130837507;
+			
+			// aapt resource value: 0x7f020045
+			public const int button_object_icon = 2130837573;
 			
 			// aapt resource value: 0x7f020004
 			public const int charts_manuals_back = 2130837508;
@@ -133,20 +154,65 @@ namespace EFBHD
 			// aapt resource value: 0x7f020005
 			public const int clear = 2130837509;
 			
+			// aapt resource value: 0x7f020046
+			public const int cuwac32x32 = 2130837574;
+			
+			// aapt resource value: 0x7f020047
+			public const int dataset48 = 2130837575;
+			
+			// aapt resource value: 0x7f020048
+			public const int delete48 = 2130837576;
+			
 			// aapt resource value: 0x7f020006
 			public const int dlgback = 2130837510;
 			
 			// aapt resource value: 0x7f020007
 			public const int dlgrefresh = 2130837511;
 			
+			// aapt resource value: 0x7f020049
+			public const int efbtransparent = 2130837577;
+			
+			// aapt resource value: 0x7f02004a
+			public const int erh32x32 = 2130837578;
+			
+			// aapt resource value: 0x7f02004b
+			public const int erl32x32 = 2130837579;
+			
+			// aapt resource value: 0x7f02004c
+			public const int exclamation48 = 2130837580;
+			
+			// aapt resource value: 0x7f02004d
+			public const int fileicon = 2130837581;
+			
+			// aapt resource value: 0x7f02004e
+			public const int foldericon = 2130837582;
+			
+			// aapt resource value: 0x7f02004f
+			public const int heli32x32 = 2130837583;
+			
 			// aapt resource value: 0x7f020008
 			public const int helo0 = 2130837512;
+			
+			// aapt resource value: 0x7f020050
+			public const int ic_dialog_alert = 2130837584;
+			
+			// aapt resource value: 0x7f020051
+			public const int ic_dialog_info = 2130837585;
+			
+			// aapt resource value: 0x7f020052
+			public const int ic_menu_archive = 2130837586;
 			
 			// aapt resource value: 0x7f020009
 			public const int icon = 2130837513;
 			
+			// aapt resource value: 0x7f020053
+			public const int icon48 = 2130837587;
+			
 			// aapt resource value: 0x7f02000a
 			public const int link = 2130837514;
+			
+			// aapt resource value: 0x7f020054
+			public const int links48 = 2130837588;
 			
 			// aapt resource value: 0x7f02000b
 			public const int map_charts = 2130837515;
@@ -250,6 +316,18 @@ namespace EFBHD
 			// aapt resource value: 0x7f02002c
 			public const int maptype_world_shaded = 2130837548;
 			
+			// aapt resource value: 0x7f020055
+			public const int nearest_airplane = 2130837589;
+			
+			// aapt resource value: 0x7f020056
+			public const int nearest_heli = 2130837590;
+			
+			// aapt resource value: 0x7f020057
+			public const int nearest_sea = 2130837591;
+			
+			// aapt resource value: 0x7f020058
+			public const int nzaero32x32 = 2130837592;
+			
 			// aapt resource value: 0x7f02002d
 			public const int overlay_home = 2130837549;
 			
@@ -280,6 +358,9 @@ namespace EFBHD
 			// aapt resource value: 0x7f020036
 			public const int rose = 2130837558;
 			
+			// aapt resource value: 0x7f020059
+			public const int sec32x32 = 2130837593;
+			
 			// aapt resource value: 0x7f020037
 			public const int spinner = 2130837559;
 			
@@ -289,20 +370,47 @@ namespace EFBHD
 			// aapt resource value: 0x7f020039
 			public const int tab_charts = 2130837561;
 			
+			// aapt resource value: 0x7f02005a
+			public const int tab_charts_selector = 2130837594;
+			
 			// aapt resource value: 0x7f02003a
 			public const int tab_help = 2130837562;
+			
+			// aapt resource value: 0x7f02005b
+			public const int tab_help_selector = 2130837595;
 			
 			// aapt resource value: 0x7f02003b
 			public const int tab_manuals = 2130837563;
 			
+			// aapt resource value: 0x7f02005c
+			public const int tab_manuals_selector = 2130837596;
+			
 			// aapt resource value: 0x7f02003c
 			public const int tab_map = 2130837564;
+			
+			// aapt resource value: 0x7f02005d
+			public const int tab_map_selector = 2130837597;
 			
 			// aapt resource value: 0x7f02003d
 			public const int tab_settings = 2130837565;
 			
+			// aapt resource value: 0x7f02005e
+			public const int tab_settings_selector = 2130837598;
+			
 			// aapt resource value: 0x7f02003e
 			public const int tab_weather = 2130837566;
+			
+			// aapt resource value: 0x7f02005f
+			public const int tab_weather_selector = 2130837599;
+			
+			// aapt resource value: 0x7f020060
+			public const int tac32x32 = 2130837600;
+			
+			// aapt resource value: 0x7f020061
+			public const int updirectory48 = 2130837601;
+			
+			// aapt resource value: 0x7f020062
+			public const int wac32x32 = 2130837602;
 			
 			// aapt resource value: 0x7f02003f
 			public const int wxmanage = 2130837567;
@@ -386,6 +494,72 @@ namespace EFBHD
 			// aapt resource value: 0x7f0a0028
 			public const int btnMapZoomOut = 2131361832;
 			
+			// aapt resource value: 0x7f0a0047
+			public const int buttonConvertNow = 2131361863;
+			
+			// aapt resource value: 0x7f0a0048
+			public const int buttonHome = 2131361864;
+			
+			// aapt resource value: 0x7f0a0049
+			public const int buttonLeft = 2131361865;
+			
+			// aapt resource value: 0x7f0a004a
+			public const int buttonNavigate = 2131361866;
+			
+			// aapt resource value: 0x7f0a004b
+			public const int buttonRight = 2131361867;
+			
+			// aapt resource value: 0x7f0a004c
+			public const int chtype_fullDescription = 2131361868;
+			
+			// aapt resource value: 0x7f0a004d
+			public const int chtype_image = 2131361869;
+			
+			// aapt resource value: 0x7f0a004e
+			public const int chtype_shortDescription = 2131361870;
+			
+			// aapt resource value: 0x7f0a004f
+			public const int chtype_val = 2131361871;
+			
+			// aapt resource value: 0x7f0a0050
+			public const int description = 2131361872;
+			
+			// aapt resource value: 0x7f0a0051
+			public const int detail = 2131361873;
+			
+			// aapt resource value: 0x7f0a0052
+			public const int directto_airportdescription = 2131361874;
+			
+			// aapt resource value: 0x7f0a0053
+			public const int directto_airporticao = 2131361875;
+			
+			// aapt resource value: 0x7f0a0054
+			public const int directto_airportstuff = 2131361876;
+			
+			// aapt resource value: 0x7f0a0055
+			public const int directto_image = 2131361877;
+			
+			// aapt resource value: 0x7f0a0056
+			public const int fp_filename = 2131361878;
+			
+			// aapt resource value: 0x7f0a0057
+			public const int fp_image = 2131361879;
+			
+			// aapt resource value: 0x7f0a0058
+			public const int fp_raw = 2131361880;
+			
+			// aapt resource value: 0x7f0a0059
+			public const int fp_type = 2131361881;
+			
+			// aapt resource value: 0x7f0a005a
+			public const int icon = 2131361882;
+			
+			// aapt resource value: 0x7f0a005b
+			public const int icon1 = 2131361883;
+			
+			// aapt resource value: 0x7f0a005c
+			public const int ImageViewSpinner = 2131361884;
+			
 			// aapt resource value: 0x7f0a0023
 			public const int imgAircraft = 2131361827;
 			
@@ -419,6 +593,9 @@ namespace EFBHD
 			// aapt resource value: 0x7f0a0043
 			public const int imgWXLinks = 2131361859;
 			
+			// aapt resource value: 0x7f0a005d
+			public const int label = 2131361885;
+			
 			// aapt resource value: 0x7f0a0000
 			public const int layoutCharts = 2131361792;
 			
@@ -434,8 +611,35 @@ namespace EFBHD
 			// aapt resource value: 0x7f0a0035
 			public const int layoutPdfConverter = 2131361845;
 			
+			// aapt resource value: 0x7f0a005e
+			public const int name = 2131361886;
+			
+			// aapt resource value: 0x7f0a005f
+			public const int path = 2131361887;
+			
+			// aapt resource value: 0x7f0a0060
+			public const int pdf_navigator_leftimage = 2131361888;
+			
+			// aapt resource value: 0x7f0a0061
+			public const int pdf_navigator_lefttext = 2131361889;
+			
+			// aapt resource value: 0x7f0a0062
+			public const int pdf_navigator_rightimage = 2131361890;
+			
+			// aapt resource value: 0x7f0a0063
+			public const int pdf_navigator_righttext = 2131361891;
+			
+			// aapt resource value: 0x7f0a0064
+			public const int rawfilename = 2131361892;
+			
+			// aapt resource value: 0x7f0a0065
+			public const int textProgress = 2131361893;
+			
 			// aapt resource value: 0x7f0a0021
 			public const int textviewPlaceholder = 2131361825;
+			
+			// aapt resource value: 0x7f0a0066
+			public const int title = 2131361894;
 			
 			// aapt resource value: 0x7f0a0010
 			public const int txtBaseFilename = 2131361808;
@@ -521,6 +725,9 @@ namespace EFBHD
 			// aapt resource value: 0x7f0a0046
 			public const int txtWXMenuHeader = 2131361862;
 			
+			// aapt resource value: 0x7f0a0067
+			public const int webviewBackgroundFrame = 2131361895;
+			
 			// aapt resource value: 0x7f0a0001
 			public const int webviewChartsPlaceholder = 2131361793;
 			
@@ -532,6 +739,15 @@ namespace EFBHD
 			
 			// aapt resource value: 0x7f0a0020
 			public const int webviewMapPlaceholder = 2131361824;
+			
+			// aapt resource value: 0x7f0a0068
+			public const int webviewPlaceholder = 2131361896;
+			
+			// aapt resource value: 0x7f0a0069
+			public const int wxitem_description = 2131361897;
+			
+			// aapt resource value: 0x7f0a006a
+			public const int wxitem_url = 2131361898;
 			
 			static Id()
 			{
@@ -545,6 +761,9 @@ namespace EFBHD
 		
 		public class Integer
 		{
+			
+			// aapt resource value: 0x7f060022
+			public const int CHARTS_ACTIVITY_FILEPICKER = 2131099682;
 			
 			// aapt resource value: 0x7f06000f
 			public const int charts_activity_result = 2131099663;
@@ -567,14 +786,23 @@ namespace EFBHD
 			// aapt resource value: 0x7f060013
 			public const int flightplan_type_unknown = 2131099667;
 			
+			// aapt resource value: 0x7f060023
+			public const int FLIGHTPLAN_TYPE_UNKNOWN_KEY = 2131099683;
+			
 			// aapt resource value: 0x7f060004
 			public const int http_timeout = 2131099652;
+			
+			// aapt resource value: 0x7f060024
+			public const int httprequestreadwritetimeout = 2131099684;
 			
 			// aapt resource value: 0x7f060009
 			public const int listwaypoints_activity_result = 2131099657;
 			
 			// aapt resource value: 0x7f060008
 			public const int loadflightplan_activity_result = 2131099656;
+			
+			// aapt resource value: 0x7f060025
+			public const int MANUALS_ACTIVITY_FILEPICKER = 2131099685;
 			
 			// aapt resource value: 0x7f060001
 			public const int map_buttons_alpha = 2131099649;
@@ -621,8 +849,14 @@ namespace EFBHD
 			// aapt resource value: 0x7f060005
 			public const int navaids_activity_result = 2131099653;
 			
+			// aapt resource value: 0x7f060026
+			public const int OPENMULTIPLEFILES_REQUEST_CODE = 2131099686;
+			
 			// aapt resource value: 0x7f060000
 			public const int overlay_buttons_alpha = 2131099648;
+			
+			// aapt resource value: 0x7f060027
+			public const int PDF_NAVIGTAOR_REQUEST = 2131099687;
 			
 			// aapt resource value: 0x7f06000d
 			public const int pdfconverter_activity_result = 2131099661;
@@ -630,14 +864,35 @@ namespace EFBHD
 			// aapt resource value: 0x7f06000e
 			public const int pdfnavigator_activity_result = 2131099662;
 			
+			// aapt resource value: 0x7f060028
+			public const int responseTimeoutMilliseconds = 2131099688;
+			
 			// aapt resource value: 0x7f060002
 			public const int spinner_alpha = 2131099650;
+			
+			// aapt resource value: 0x7f060029
+			public const int startChartDir = 2131099689;
+			
+			// aapt resource value: 0x7f06002a
+			public const int startConvertPdf = 2131099690;
+			
+			// aapt resource value: 0x7f06002b
+			public const int startCropPdf = 2131099691;
+			
+			// aapt resource value: 0x7f06002c
+			public const int startManualDir = 2131099692;
 			
 			// aapt resource value: 0x7f060003
 			public const int toggle_buttons_transparency = 2131099651;
 			
+			// aapt resource value: 0x7f06002d
+			public const int transparency = 2131099693;
+			
 			// aapt resource value: 0x7f060006
 			public const int weather_activity_result = 2131099654;
+			
+			// aapt resource value: 0x7f06002e
+			public const int WEBREQUEST_READ_TIMEOUT = 2131099694;
 			
 			// aapt resource value: 0x7f060012
 			public const int wxcustomlinks_activity_result = 2131099666;
@@ -645,8 +900,17 @@ namespace EFBHD
 			// aapt resource value: 0x7f060011
 			public const int wxdefaultlinks_activity_result = 2131099665;
 			
+			// aapt resource value: 0x7f06002f
+			public const int WXFILE_PICKER_ACTIVITY = 2131099695;
+			
+			// aapt resource value: 0x7f060030
+			public const int WXFILEPICKER_REQUEST_CODE = 2131099696;
+			
 			// aapt resource value: 0x7f060010
 			public const int wxmenu_activity_result = 2131099664;
+			
+			// aapt resource value: 0x7f060031
+			public const int WXMENU_REQUEST_CODE = 2131099697;
 			
 			static Integer()
 			{
@@ -664,11 +928,26 @@ namespace EFBHD
 			// aapt resource value: 0x7f030000
 			public const int Charts = 2130903040;
 			
+			// aapt resource value: 0x7f030010
+			public const int ChartsLayout = 2130903056;
+			
 			// aapt resource value: 0x7f030001
 			public const int ChartTypes = 2130903041;
 			
+			// aapt resource value: 0x7f030011
+			public const int chartTypes_item = 2130903057;
+			
+			// aapt resource value: 0x7f030012
+			public const int Converter = 2130903058;
+			
 			// aapt resource value: 0x7f030002
 			public const int DirectTo = 2130903042;
+			
+			// aapt resource value: 0x7f030013
+			public const int directto_item = 2130903059;
+			
+			// aapt resource value: 0x7f030014
+			public const int filelist_row = 2130903060;
 			
 			// aapt resource value: 0x7f030003
 			public const int FilePicker = 2130903043;
@@ -676,14 +955,23 @@ namespace EFBHD
 			// aapt resource value: 0x7f030004
 			public const int Flightplans = 2130903044;
 			
+			// aapt resource value: 0x7f030015
+			public const int flightplans_item = 2130903061;
+			
 			// aapt resource value: 0x7f030005
 			public const int Help = 2130903045;
 			
 			// aapt resource value: 0x7f030006
 			public const int Main = 2130903046;
 			
+			// aapt resource value: 0x7f030016
+			public const int MainLayout = 2130903062;
+			
 			// aapt resource value: 0x7f030007
 			public const int Manuals = 2130903047;
+			
+			// aapt resource value: 0x7f030017
+			public const int ManualsLayout = 2130903063;
 			
 			// aapt resource value: 0x7f030008
 			public const int Map = 2130903048;
@@ -697,17 +985,29 @@ namespace EFBHD
 			// aapt resource value: 0x7f03000b
 			public const int PDFNavigator = 2130903051;
 			
+			// aapt resource value: 0x7f030018
+			public const int pdfNavigatorDetails = 2130903064;
+			
 			// aapt resource value: 0x7f03000c
 			public const int Settings = 2130903052;
 			
 			// aapt resource value: 0x7f03000d
 			public const int Weather = 2130903053;
 			
+			// aapt resource value: 0x7f030019
+			public const int WXFileOrFolderAdapter = 2130903065;
+			
 			// aapt resource value: 0x7f03000e
 			public const int WXLinks = 2130903054;
 			
+			// aapt resource value: 0x7f03001a
+			public const int wxLinksDetails = 2130903066;
+			
 			// aapt resource value: 0x7f03000f
 			public const int WXMenu = 2130903055;
+			
+			// aapt resource value: 0x7f03001b
+			public const int WXMenuAdapter = 2130903067;
 			
 			static Layout()
 			{
@@ -752,11 +1052,161 @@ namespace EFBHD
 			// aapt resource value: 0x7f05005c
 			public const int asset_wxlinks = 2131034204;
 			
+			// aapt resource value: 0x7f0501aa
+			public const int bundleKeyWXLinks = 2131034538;
+			
+			// aapt resource value: 0x7f0501ab
+			public const int button_ok = 2131034539;
+			
+			// aapt resource value: 0x7f0501ac
+			public const int cache_size_summary = 2131034540;
+			
 			// aapt resource value: 0x7f050035
 			public const int cancel = 2131034165;
 			
+			// aapt resource value: 0x7f0501ad
+			public const int chart_charts_AKSEC = 2131034541;
+			
+			// aapt resource value: 0x7f0501ae
+			public const int chart_charts_AKSEC_full = 2131034542;
+			
+			// aapt resource value: 0x7f0501af
+			public const int chart_charts_AKSEC_val = 2131034543;
+			
+			// aapt resource value: 0x7f0501b0
+			public const int chart_charts_AKWAC = 2131034544;
+			
+			// aapt resource value: 0x7f0501b1
+			public const int chart_charts_AKWAC_full = 2131034545;
+			
+			// aapt resource value: 0x7f0501b2
+			public const int chart_charts_AKWAC_val = 2131034546;
+			
+			// aapt resource value: 0x7f0501b3
+			public const int chart_charts_AUONC = 2131034547;
+			
+			// aapt resource value: 0x7f0501b4
+			public const int chart_charts_AUONC_full = 2131034548;
+			
+			// aapt resource value: 0x7f0501b5
+			public const int chart_charts_AUONC_val = 2131034549;
+			
+			// aapt resource value: 0x7f0501b6
+			public const int chart_charts_CAONC = 2131034550;
+			
+			// aapt resource value: 0x7f0501b7
+			public const int chart_charts_CAONC_full = 2131034551;
+			
+			// aapt resource value: 0x7f0501b8
+			public const int chart_charts_CAONC_val = 2131034552;
+			
+			// aapt resource value: 0x7f0501b9
+			public const int chart_charts_CUWAC = 2131034553;
+			
+			// aapt resource value: 0x7f0501ba
+			public const int chart_charts_CUWAC_full = 2131034554;
+			
+			// aapt resource value: 0x7f0501bb
+			public const int chart_charts_CUWAC_val = 2131034555;
+			
+			// aapt resource value: 0x7f0501bc
+			public const int chart_charts_EUONC = 2131034556;
+			
+			// aapt resource value: 0x7f0501bd
+			public const int chart_charts_EUONC_full = 2131034557;
+			
+			// aapt resource value: 0x7f0501be
+			public const int chart_charts_EUONC_val = 2131034558;
+			
+			// aapt resource value: 0x7f0501bf
+			public const int chart_charts_NZAERO = 2131034559;
+			
+			// aapt resource value: 0x7f0501c0
+			public const int chart_charts_NZAERO_full = 2131034560;
+			
+			// aapt resource value: 0x7f0501c1
+			public const int chart_charts_NZAERO_val = 2131034561;
+			
+			// aapt resource value: 0x7f0501c2
+			public const int chart_charts_SAONC = 2131034562;
+			
+			// aapt resource value: 0x7f0501c3
+			public const int chart_charts_SAONC_full = 2131034563;
+			
+			// aapt resource value: 0x7f0501c4
+			public const int chart_charts_SAONC_val = 2131034564;
+			
+			// aapt resource value: 0x7f0501c5
+			public const int chart_charts_US_TAC_val = 2131034565;
+			
+			// aapt resource value: 0x7f0501c6
+			public const int chart_charts_USERH = 2131034566;
+			
+			// aapt resource value: 0x7f0501c7
+			public const int chart_charts_USERH_full = 2131034567;
+			
+			// aapt resource value: 0x7f0501c8
+			public const int chart_charts_USERH_val = 2131034568;
+			
+			// aapt resource value: 0x7f0501c9
+			public const int chart_charts_USERL = 2131034569;
+			
+			// aapt resource value: 0x7f0501ca
+			public const int chart_charts_USERL_full = 2131034570;
+			
+			// aapt resource value: 0x7f0501cb
+			public const int chart_charts_USERL_val = 2131034571;
+			
+			// aapt resource value: 0x7f0501cc
+			public const int chart_charts_USHELI = 2131034572;
+			
+			// aapt resource value: 0x7f0501cd
+			public const int chart_charts_USHELI_full = 2131034573;
+			
+			// aapt resource value: 0x7f0501ce
+			public const int chart_charts_USHELI_val = 2131034574;
+			
+			// aapt resource value: 0x7f0501cf
+			public const int chart_charts_USSEC = 2131034575;
+			
+			// aapt resource value: 0x7f0501d0
+			public const int chart_charts_USSEC_full = 2131034576;
+			
+			// aapt resource value: 0x7f0501d1
+			public const int chart_charts_USSEC_val = 2131034577;
+			
+			// aapt resource value: 0x7f0501d2
+			public const int chart_charts_USTAC = 2131034578;
+			
+			// aapt resource value: 0x7f0501d3
+			public const int chart_charts_USTAC_full = 2131034579;
+			
+			// aapt resource value: 0x7f0501d4
+			public const int chart_charts_USWAC = 2131034580;
+			
+			// aapt resource value: 0x7f0501d5
+			public const int chart_charts_USWAC_full = 2131034581;
+			
+			// aapt resource value: 0x7f0501d6
+			public const int chart_charts_USWAC_val = 2131034582;
+			
+			// aapt resource value: 0x7f0501d7
+			public const int chart_tiles_charts = 2131034583;
+			
+			// aapt resource value: 0x7f0501d8
+			public const int chart_tiles_charts_desc = 2131034584;
+			
+			// aapt resource value: 0x7f0501d9
+			public const int chart_tiles_charts_val = 2131034585;
+			
 			// aapt resource value: 0x7f05003d
 			public const int chartname = 2131034173;
+			
+			// aapt resource value: 0x7f0501da
+			public const int chartsfolder = 2131034586;
+			
+			// aapt resource value: 0x7f0501db
+			public const int chartsfolderdefaultvalue = 2131034587;
 			
 			// aapt resource value: 0x7f05012c
 			public const int charttype_aksec1 = 2131034412;
@@ -896,17 +1346,41 @@ namespace EFBHD
 			// aapt resource value: 0x7f050053
 			public const int check_sdcard = 2131034195;
 			
+			// aapt resource value: 0x7f0501dc
+			public const int clear_directto_line = 2131034588;
+			
 			// aapt resource value: 0x7f050010
 			public const int clear_flightplan = 2131034128;
 			
 			// aapt resource value: 0x7f050011
 			public const int clear_wpticons = 2131034129;
 			
+			// aapt resource value: 0x7f0501dd
+			public const int clearFlightplanCacheSuccessful = 2131034589;
+			
 			// aapt resource value: 0x7f050055
 			public const int clearwx = 2131034197;
 			
 			// aapt resource value: 0x7f05004c
 			public const int cloudmade_leaflet = 2131034188;
+			
+			// aapt resource value: 0x7f0501de
+			public const int confirm_exit_message = 2131034590;
+			
+			// aapt resource value: 0x7f0501df
+			public const int confirm_exit_title = 2131034591;
+			
+			// aapt resource value: 0x7f0501e0
+			public const int connection_error = 2131034592;
+			
+			// aapt resource value: 0x7f0501e1
+			public const int convertedPdfCacheCleared = 2131034593;
+			
+			// aapt resource value: 0x7f0501e2
+			public const int convertedpdfsfolder = 2131034594;
+			
+			// aapt resource value: 0x7f0501e3
+			public const int convertedpdfsfolderdefaultvalue = 2131034595;
 			
 			// aapt resource value: 0x7f050033
 			public const int delete = 2131034163;
@@ -920,6 +1394,18 @@ namespace EFBHD
 			// aapt resource value: 0x7f05003b
 			public const int download_map_data = 2131034171;
 			
+			// aapt resource value: 0x7f0501e4
+			public const int downloading_pdf_image = 2131034596;
+			
+			// aapt resource value: 0x7f0501e5
+			public const int downloading_pdf_images = 2131034597;
+			
+			// aapt resource value: 0x7f0501e6
+			public const int DownloadPdfImagePage = 2131034598;
+			
+			// aapt resource value: 0x7f0501e7
+			public const int draw_aircraft = 2131034599;
+			
 			// aapt resource value: 0x7f05000f
 			public const int draw_directto_line = 2131034127;
 			
@@ -929,11 +1415,113 @@ namespace EFBHD
 			// aapt resource value: 0x7f050025
 			public const int draw_flightplan_from_array_and_zoom = 2131034149;
 			
+			// aapt resource value: 0x7f0501e8
+			public const int efbAutoRegSuccessPage = 2131034600;
+			
+			// aapt resource value: 0x7f0501e9
+			public const int efbAutoRegSuccessPageParam = 2131034601;
+			
+			// aapt resource value: 0x7f0501ea
+			public const int efbAutoRegSuccessPageParam2 = 2131034602;
+			
+			// aapt resource value: 0x7f0501eb
+			public const int efbAutoRegSuccessPageParam3 = 2131034603;
+			
+			// aapt resource value: 0x7f0501ec
+			public const int efbAutoRegSuccessPageParam4 = 2131034604;
+			
+			// aapt resource value: 0x7f0501ed
+			public const int efbFSMobileURL = 2131034605;
+			
+			// aapt resource value: 0x7f0501ee
+			public const int entitlements_charts_showaksec = 2131034606;
+			
+			// aapt resource value: 0x7f0501ef
+			public const int entitlements_charts_showakwac = 2131034607;
+			
+			// aapt resource value: 0x7f0501f0
+			public const int entitlements_charts_showauonc = 2131034608;
+			
+			// aapt resource value: 0x7f0501f1
+			public const int entitlements_charts_showcaonc = 2131034609;
+			
+			// aapt resource value: 0x7f0501f2
+			public const int entitlements_charts_showeuonc = 2131034610;
+			
+			// aapt resource value: 0x7f0501f3
+			public const int entitlements_charts_shownzaero = 2131034611;
+			
+			// aapt resource value: 0x7f0501f4
+			public const int entitlements_charts_showsaonc = 2131034612;
+			
+			// aapt resource value: 0x7f0501f5
+			public const int entitlements_charts_showuserh = 2131034613;
+			
+			// aapt resource value: 0x7f0501f6
+			public const int entitlements_charts_showuserl = 2131034614;
+			
+			// aapt resource value: 0x7f0501f7
+			public const int entitlements_charts_showusheli = 2131034615;
+			
+			// aapt resource value: 0x7f0501f8
+			public const int entitlements_charts_showussec = 2131034616;
+			
+			// aapt resource value: 0x7f0501f9
+			public const int entitlements_charts_showustac = 2131034617;
+			
+			// aapt resource value: 0x7f0501fa
+			public const int entitlements_charts_showuswac = 2131034618;
+			
+			// aapt resource value: 0x7f0501fb
+			public const int entitlements_navaidregistered = 2131034619;
+			
+			// aapt resource value: 0x7f0501fc
+			public const int errmsg_can_not_convert = 2131034620;
+			
+			// aapt resource value: 0x7f0501fd
+			public const int errmsg_client_disconnected = 2131034621;
+			
+			// aapt resource value: 0x7f0501fe
+			public const int errmsg_pdf_download_title = 2131034622;
+			
+			// aapt resource value: 0x7f0501ff
+			public const int errmsg_user_cancelled = 2131034623;
+			
 			// aapt resource value: 0x7f050054
 			public const int exitefbhd = 2131034196;
 			
+			// aapt resource value: 0x7f050200
+			public const int extrasloadcloudlayer = 2131034624;
+			
+			// aapt resource value: 0x7f050201
+			public const int filearrowparent_name = 2131034625;
+			
+			// aapt resource value: 0x7f050202
+			public const int filearrowparent_type = 2131034626;
+			
+			// aapt resource value: 0x7f050203
+			public const int filefile_type = 2131034627;
+			
+			// aapt resource value: 0x7f050204
+			public const int filefolder_type = 2131034628;
+			
+			// aapt resource value: 0x7f050205
+			public const int filename_chartscachetypes = 2131034629;
+			
+			// aapt resource value: 0x7f050206
+			public const int filename_flightplancache = 2131034630;
+			
+			// aapt resource value: 0x7f050207
+			public const int filename_flightplantypes = 2131034631;
+			
+			// aapt resource value: 0x7f050208
+			public const int filename_flightplantypesimg = 2131034632;
+			
 			// aapt resource value: 0x7f050097
 			public const int flightplan_checking_flightplans = 2131034263;
+			
+			// aapt resource value: 0x7f050209
+			public const int FLIGHTPLAN_CLASSIFIER = 2131034633;
 			
 			// aapt resource value: 0x7f05009b
 			public const int flightplan_delete_flightplan = 2131034267;
@@ -965,6 +1553,12 @@ namespace EFBHD
 			// aapt resource value: 0x7f0500a1
 			public const int flightplan_iconprefix = 2131034273;
 			
+			// aapt resource value: 0x7f05020a
+			public const int FLIGHTPLAN_ICONS_MESSAGE = 2131034634;
+			
+			// aapt resource value: 0x7f05020b
+			public const int FLIGHTPLAN_ICONS_TITLE = 2131034635;
+			
 			// aapt resource value: 0x7f050098
 			public const int flightplan_loading_flightplan = 2131034264;
 			
@@ -985,6 +1579,12 @@ namespace EFBHD
 			
 			// aapt resource value: 0x7f050095
 			public const int flightplan_type_unknown = 2131034261;
+			
+			// aapt resource value: 0x7f05020c
+			public const int FLIGHTPLAN_TYPE_UNKNOWN = 2131034636;
+			
+			// aapt resource value: 0x7f05020d
+			public const int FLIGHTPLAN_TYPES = 2131034637;
 			
 			// aapt resource value: 0x7f0500a0
 			public const int flightplan_types_cache = 2131034272;
@@ -1016,6 +1616,18 @@ namespace EFBHD
 			// aapt resource value: 0x7f050051
 			public const int flightplans_folder_created = 2131034193;
 			
+			// aapt resource value: 0x7f05020e
+			public const int flightplans_pleasewait = 2131034638;
+			
+			// aapt resource value: 0x7f05020f
+			public const int flightplans_unknown_type = 2131034639;
+			
+			// aapt resource value: 0x7f050210
+			public const int flightplansfolder = 2131034640;
+			
+			// aapt resource value: 0x7f050211
+			public const int flightplansfolderdefaultvalue = 2131034641;
+			
 			// aapt resource value: 0x7f050058
 			public const int folder = 2131034200;
 			
@@ -1025,8 +1637,17 @@ namespace EFBHD
 			// aapt resource value: 0x7f050056
 			public const int folder_parent = 2131034198;
 			
+			// aapt resource value: 0x7f050212
+			public const int forceconvert = 2131034642;
+			
 			// aapt resource value: 0x7f05005f
 			public const int fplan_cache_cleared = 2131034207;
+			
+			// aapt resource value: 0x7f050213
+			public const int generic_no = 2131034643;
+			
+			// aapt resource value: 0x7f050214
+			public const int generic_yes = 2131034644;
 			
 			// aapt resource value: 0x7f05000d
 			public const int get_center_latlon = 2131034125;
@@ -1036,6 +1657,9 @@ namespace EFBHD
 			
 			// aapt resource value: 0x7f050016
 			public const int get_mapstate_data = 2131034134;
+			
+			// aapt resource value: 0x7f050215
+			public const int hide_aircraft = 2131034645;
 			
 			// aapt resource value: 0x7f05003a
 			public const int http_content_texthtml = 2131034170;
@@ -1048,6 +1672,27 @@ namespace EFBHD
 			
 			// aapt resource value: 0x7f050037
 			public const int http_post = 2131034167;
+			
+			// aapt resource value: 0x7f050216
+			public const int httpcontenttype = 2131034646;
+			
+			// aapt resource value: 0x7f050217
+			public const int httpgetrequest = 2131034647;
+			
+			// aapt resource value: 0x7f050218
+			public const int httppostrequest = 2131034648;
+			
+			// aapt resource value: 0x7f050219
+			public const int httpWebRequestContentType = 2131034649;
+			
+			// aapt resource value: 0x7f05021a
+			public const int httpWebRequestGetMethod = 2131034650;
+			
+			// aapt resource value: 0x7f05021b
+			public const int hud_empty = 2131034651;
+			
+			// aapt resource value: 0x7f05021c
+			public const int hud_format = 2131034652;
 			
 			// aapt resource value: 0x7f05004d
 			public const int icaonotfound = 2131034189;
@@ -1118,8 +1763,23 @@ namespace EFBHD
 			// aapt resource value: 0x7f05007f
 			public const int json_showuswac = 2131034239;
 			
+			// aapt resource value: 0x7f05021d
+			public const int keyAutoregEmail = 2131034653;
+			
+			// aapt resource value: 0x7f05021e
+			public const int keyPurchaseCode = 2131034654;
+			
+			// aapt resource value: 0x7f05021f
+			public const int leafletdrawflightplanjsfunction = 2131034655;
+			
 			// aapt resource value: 0x7f05005b
 			public const int loading_nearest_airports = 2131034203;
+			
+			// aapt resource value: 0x7f050220
+			public const int manualsfolder = 2131034656;
+			
+			// aapt resource value: 0x7f050221
+			public const int manualsfolderdefaultvalue = 2131034657;
 			
 			// aapt resource value: 0x7f050012
 			public const int map_zoomin = 2131034130;
@@ -1234,6 +1894,12 @@ namespace EFBHD
 			
 			// aapt resource value: 0x7f050161
 			public const int maptype_shadedterrain_js = 2131034465;
+			
+			// aapt resource value: 0x7f050222
+			public const int message_connection_failure = 2131034658;
+			
+			// aapt resource value: 0x7f050223
+			public const int message_connection_timeout = 2131034659;
 			
 			// aapt resource value: 0x7f05001a
 			public const int navaid_airportland = 2131034138;
@@ -1364,17 +2030,44 @@ namespace EFBHD
 			// aapt resource value: 0x7f05017c
 			public const int navaid_vor_title = 2131034492;
 			
+			// aapt resource value: 0x7f050224
+			public const int NO = 2131034660;
+			
+			// aapt resource value: 0x7f050225
+			public const int no_sdcard = 2131034661;
+			
 			// aapt resource value: 0x7f050050
 			public const int nofavicao = 2131034192;
 			
 			// aapt resource value: 0x7f05003c
 			public const int noudid = 2131034172;
 			
+			// aapt resource value: 0x7f050226
+			public const int observeServerUrl = 2131034662;
+			
 			// aapt resource value: 0x7f050034
 			public const int ok = 2131034164;
 			
+			// aapt resource value: 0x7f050227
+			public const int OPENMULTIPLEFILES_FILE = 2131034663;
+			
+			// aapt resource value: 0x7f050228
+			public const int OPENMULTIPLEFILES_FILES_LIST_EXTRA = 2131034664;
+			
+			// aapt resource value: 0x7f050229
+			public const int OPENMULTIPLEFILES_FOLDER = 2131034665;
+			
+			// aapt resource value: 0x7f05022a
+			public const int OPENMULTIPLEFILES_GO_UP = 2131034666;
+			
+			// aapt resource value: 0x7f05022b
+			public const int OPENMULTIPLEFILES_LEVEL_UP = 2131034667;
+			
 			// aapt resource value: 0x7f050015
 			public const int pan_map_to = 2131034133;
+			
+			// aapt resource value: 0x7f05022c
+			public const int pdf_conversion_complete = 2131034668;
 			
 			// aapt resource value: 0x7f050075
 			public const int pdfconvert_begin = 2131034229;
@@ -1436,8 +2129,17 @@ namespace EFBHD
 			// aapt resource value: 0x7f050079
 			public const int pdfnavigator_temp_filename = 2131034233;
 			
+			// aapt resource value: 0x7f05022d
+			public const int pdfTempFile = 2131034669;
+			
 			// aapt resource value: 0x7f050030
 			public const int pleasewait = 2131034160;
+			
+			// aapt resource value: 0x7f05022e
+			public const int plwsprogress_loading = 2131034670;
+			
+			// aapt resource value: 0x7f05022f
+			public const int plwsprogress_pleasewait = 2131034671;
 			
 			// aapt resource value: 0x7f0500b5
 			public const int pref_backprompt_default = 2131034293;
@@ -1511,6 +2213,9 @@ namespace EFBHD
 			// aapt resource value: 0x7f050111
 			public const int pref_cloudkey_title = 2131034385;
 			
+			// aapt resource value: 0x7f050230
+			public const int pref_confirm_close = 2131034672;
+			
 			// aapt resource value: 0x7f0500ff
 			public const int pref_convertfolder_default = 2131034367;
 			
@@ -1522,6 +2227,9 @@ namespace EFBHD
 			
 			// aapt resource value: 0x7f0500fd
 			public const int pref_convertfolder_title = 2131034365;
+			
+			// aapt resource value: 0x7f050231
+			public const int pref_default_tab = 2131034673;
 			
 			// aapt resource value: 0x7f0500b1
 			public const int pref_defaulttab_default = 2131034289;
@@ -1603,6 +2311,66 @@ namespace EFBHD
 			
 			// aapt resource value: 0x7f0500c3
 			public const int pref_ipport_title = 2131034307;
+			
+			// aapt resource value: 0x7f050232
+			public const int pref_keep_screen_on = 2131034674;
+			
+			// aapt resource value: 0x7f050233
+			public const int pref_key_map_pdfautostartonredownload = 2131034675;
+			
+			// aapt resource value: 0x7f050234
+			public const int pref_key_map_pdffilename = 2131034676;
+			
+			// aapt resource value: 0x7f050235
+			public const int pref_key_map_pdfquality = 2131034677;
+			
+			// aapt resource value: 0x7f050236
+			public const int pref_key_mapdata_navaids_airports = 2131034678;
+			
+			// aapt resource value: 0x7f050237
+			public const int pref_key_mapdata_navaids_hideall = 2131034679;
+			
+			// aapt resource value: 0x7f050238
+			public const int pref_key_mapdata_navaids_runwayendpoints = 2131034680;
+			
+			// aapt resource value: 0x7f050239
+			public const int pref_key_mapdata_navaids_runwaymid = 2131034681;
+			
+			// aapt resource value: 0x7f05023a
+			public const int pref_key_mapdata_navaids_runwaynumbers = 2131034682;
+			
+			// aapt resource value: 0x7f05023b
+			public const int pref_key_mapdata_navaids_runwayvor = 2131034683;
+			
+			// aapt resource value: 0x7f05023c
+			public const int pref_key_mapdata_navaids_runwayyou = 2131034684;
+			
+			// aapt resource value: 0x7f05023d
+			public const int pref_key_mapdata_navaids_showall = 2131034685;
+			
+			// aapt resource value: 0x7f05023e
+			public const int pref_key_weather_category_hideall = 2131034686;
+			
+			// aapt resource value: 0x7f05023f
+			public const int pref_key_weather_category_showclouds = 2131034687;
+			
+			// aapt resource value: 0x7f050240
+			public const int pref_key_weather_category_showgairmet = 2131034688;
+			
+			// aapt resource value: 0x7f050241
+			public const int pref_key_weather_category_showlocalpws = 2131034689;
+			
+			// aapt resource value: 0x7f050242
+			public const int pref_key_weather_category_showmetars = 2131034690;
+			
+			// aapt resource value: 0x7f050243
+			public const int pref_key_weather_category_showradar = 2131034691;
+			
+			// aapt resource value: 0x7f050244
+			public const int pref_key_weather_category_showtafs = 2131034692;
+			
+			// aapt resource value: 0x7f050245
+			public const int pref_key_weather_category_showwind = 2131034693;
 			
 			// aapt resource value: 0x7f0500f7
 			public const int pref_manualfolder_default = 2131034359;
@@ -1754,6 +2522,9 @@ namespace EFBHD
 			// aapt resource value: 0x7f0500c7
 			public const int pref_screen_title = 2131034311;
 			
+			// aapt resource value: 0x7f050246
+			public const int pref_value_map_pdfquality_0 = 2131034694;
+			
 			// aapt resource value: 0x7f050103
 			public const int pref_wxlinksfolder_default = 2131034371;
 			
@@ -1765,6 +2536,12 @@ namespace EFBHD
 			
 			// aapt resource value: 0x7f050101
 			public const int pref_wxlinksfolder_title = 2131034369;
+			
+			// aapt resource value: 0x7f050247
+			public const int registered_lastname_key = 2131034695;
+			
+			// aapt resource value: 0x7f050248
+			public const int registered_sixdigitcode_key = 2131034696;
 			
 			// aapt resource value: 0x7f050046
 			public const int rego_exclude_check4 = 2131034182;
@@ -1787,11 +2564,32 @@ namespace EFBHD
 			// aapt resource value: 0x7f050031
 			public const int save = 2131034161;
 			
+			// aapt resource value: 0x7f050249
+			public const int sdcard_not_writable = 2131034697;
+			
+			// aapt resource value: 0x7f05024a
+			public const int sdCardNotUsable = 2131034698;
+			
 			// aapt resource value: 0x7f050032
 			public const int search = 2131034162;
 			
 			// aapt resource value: 0x7f050014
 			public const int set_map_type = 2131034132;
+			
+			// aapt resource value: 0x7f05024b
+			public const int settings_clearDocumentCache = 2131034699;
+			
+			// aapt resource value: 0x7f05024c
+			public const int settings_clearFlightplanCache = 2131034700;
+			
+			// aapt resource value: 0x7f05024d
+			public const int showheliairports = 2131034701;
+			
+			// aapt resource value: 0x7f05024e
+			public const int showlandairports = 2131034702;
+			
+			// aapt resource value: 0x7f05024f
+			public const int showseaairports = 2131034703;
 			
 			// aapt resource value: 0x7f050062
 			public const int socket_closed = 2131034210;
@@ -1811,11 +2609,83 @@ namespace EFBHD
 			// aapt resource value: 0x7f050061
 			public const int socket_error_timeout = 2131034209;
 			
+			// aapt resource value: 0x7f050250
+			public const int trial_ended_message = 2131034704;
+			
+			// aapt resource value: 0x7f050251
+			public const int trial_ended_title = 2131034705;
+			
 			// aapt resource value: 0x7f050048
 			public const int trial_expired_message = 2131034184;
 			
 			// aapt resource value: 0x7f050047
 			public const int trial_expired_title = 2131034183;
+			
+			// aapt resource value: 0x7f050252
+			public const int uploading_pdf = 2131034706;
+			
+			// aapt resource value: 0x7f050253
+			public const int uploading_pdf_complete = 2131034707;
+			
+			// aapt resource value: 0x7f050254
+			public const int uploading_pdf_progress = 2131034708;
+			
+			// aapt resource value: 0x7f050255
+			public const int UploadPdfToConverter = 2131034709;
+			
+			// aapt resource value: 0x7f050256
+			public const int url_map_airports = 2131034710;
+			
+			// aapt resource value: 0x7f050257
+			public const int url_map_runwayendpoints = 2131034711;
+			
+			// aapt resource value: 0x7f050258
+			public const int url_map_runwaymid = 2131034712;
+			
+			// aapt resource value: 0x7f050259
+			public const int url_map_runwaynumbers = 2131034713;
+			
+			// aapt resource value: 0x7f05025a
+			public const int url_map_runways = 2131034714;
+			
+			// aapt resource value: 0x7f05025b
+			public const int url_map_runwayvor = 2131034715;
+			
+			// aapt resource value: 0x7f05025c
+			public const int url_map_runwayyou = 2131034716;
+			
+			// aapt resource value: 0x7f05025d
+			public const int url_weather_showairmet = 2131034717;
+			
+			// aapt resource value: 0x7f05025e
+			public const int url_weather_showlocalpws = 2131034718;
+			
+			// aapt resource value: 0x7f05025f
+			public const int url_weather_showmetars = 2131034719;
+			
+			// aapt resource value: 0x7f050260
+			public const int url_weather_showrain = 2131034720;
+			
+			// aapt resource value: 0x7f050261
+			public const int url_weather_showsat = 2131034721;
+			
+			// aapt resource value: 0x7f050262
+			public const int url_weather_showtafs = 2131034722;
+			
+			// aapt resource value: 0x7f050263
+			public const int url_weather_showwind = 2131034723;
+			
+			// aapt resource value: 0x7f050264
+			public const int valbezo_directto_nearestairports = 2131034724;
+			
+			// aapt resource value: 0x7f050265
+			public const int valbezo_flightplantext_postdata = 2131034725;
+			
+			// aapt resource value: 0x7f050266
+			public const int valbezo_flightplantypes = 2131034726;
+			
+			// aapt resource value: 0x7f050267
+			public const int valbezo_flightplantypesimg_base = 2131034727;
 			
 			// aapt resource value: 0x7f05002a
 			public const int weather_all_clear = 2131034154;
@@ -1964,8 +2834,29 @@ namespace EFBHD
 			// aapt resource value: 0x7f050005
 			public const int webpage_help = 2131034117;
 			
+			// aapt resource value: 0x7f050268
+			public const int WEBREQUEST_CONTENT_TYPE = 2131034728;
+			
+			// aapt resource value: 0x7f050269
+			public const int WEBREQUEST_METHOD = 2131034729;
+			
+			// aapt resource value: 0x7f05026a
+			public const int webview_EFB_croppedPdfFilename_key = 2131034730;
+			
+			// aapt resource value: 0x7f05026b
+			public const int webview_urlOnClear = 2131034731;
+			
+			// aapt resource value: 0x7f05026c
+			public const int webview_urlOnError = 2131034732;
+			
+			// aapt resource value: 0x7f05026d
+			public const int webview_urlOnResume = 2131034733;
+			
 			// aapt resource value: 0x7f05002f
 			public const int working = 2131034159;
+			
+			// aapt resource value: 0x7f05026e
+			public const int WX_DELETE_ALL_IMAGES = 2131034734;
 			
 			// aapt resource value: 0x7f050042
 			public const int wx_download_cancelled = 2131034178;
@@ -1988,8 +2879,44 @@ namespace EFBHD
 			// aapt resource value: 0x7f050040
 			public const int wx_image_error = 2131034176;
 			
+			// aapt resource value: 0x7f05026f
+			public const int WX_SOURCE_CACHE = 2131034735;
+			
+			// aapt resource value: 0x7f050270
+			public const int WX_SOURCE_EXISTING = 2131034736;
+			
+			// aapt resource value: 0x7f050271
+			public const int WX_SOURCE_NEW = 2131034737;
+			
+			// aapt resource value: 0x7f050272
+			public const int wxDownloadCancelled = 2131034738;
+			
+			// aapt resource value: 0x7f050273
+			public const int wxDownloadContents = 2131034739;
+			
+			// aapt resource value: 0x7f050274
+			public const int wxDownloadFailed = 2131034740;
+			
+			// aapt resource value: 0x7f050275
+			public const int wxDownloadTitle = 2131034741;
+			
+			// aapt resource value: 0x7f050276
+			public const int wxDownloadUnknown = 2131034742;
+			
 			// aapt resource value: 0x7f05005d
 			public const int wximage_download = 2131034205;
+			
+			// aapt resource value: 0x7f050277
+			public const int WXIMAGES_DATAREPRESENTSFILEPATH = 2131034743;
+			
+			// aapt resource value: 0x7f050278
+			public const int WXIMAGES_DELETE_MESSAGE = 2131034744;
+			
+			// aapt resource value: 0x7f050279
+			public const int WXIMAGES_DELETE_TITLE = 2131034745;
+			
+			// aapt resource value: 0x7f05027a
+			public const int wximagesDef = 2131034746;
 			
 			// aapt resource value: 0x7f05003f
 			public const int wxlinkitem = 2131034175;
@@ -1997,8 +2924,20 @@ namespace EFBHD
 			// aapt resource value: 0x7f05005a
 			public const int wxlinks_detail = 2131034202;
 			
+			// aapt resource value: 0x7f05027b
+			public const int wxlinksfolder = 2131034747;
+			
+			// aapt resource value: 0x7f05027c
+			public const int wxlinksfolderdefaultvalue = 2131034748;
+			
+			// aapt resource value: 0x7f05027d
+			public const int WXMENU_SELECTION_EXTRA = 2131034749;
+			
 			// aapt resource value: 0x7f05003e
 			public const int wxmenuoption = 2131034174;
+			
+			// aapt resource value: 0x7f05027e
+			public const int YES = 2131034750;
 			
 			static String()
 			{
@@ -2091,6 +3030,28 @@ namespace EFBHD
 			}
 			
 			private Style()
+			{
+			}
+		}
+		
+		public class Xml
+		{
+			
+			// aapt resource value: 0x7f0b0000
+			public const int MapDataNav = 2131427328;
+			
+			// aapt resource value: 0x7f0b0001
+			public const int MapWeather = 2131427329;
+			
+			// aapt resource value: 0x7f0b0002
+			public const int prefs_layout = 2131427330;
+			
+			static Xml()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Xml()
 			{
 			}
 		}

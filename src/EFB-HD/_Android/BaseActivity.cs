@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Content;
 
-using EFB.Shared;
 
 namespace EFBHD
 {

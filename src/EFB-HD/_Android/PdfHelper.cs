@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Views;
 using Android.Webkit;
 using Android.Preferences;
-using EFB.Shared;
 
 namespace EFBHD
 {

@@ -1,7 +1,6 @@
 using Android.App;
 using Android.OS;
 
-using EFB.Shared;
 
 namespace EFBHD
 {

@@ -302,10 +302,10 @@ namespace EFBHD
 							BearingDEG = (float)item["bearingDEG"] 
 						});
 				}
-
-				// update the page				
-				((DirectTo)activity).ListAdapter = new NearestAirportsAdapter(activity, nearestAirports);				
 			}
+
+			// update the page				
+			((DirectTo)activity).ListAdapter = new NearestAirportsAdapter(activity, nearestAirports);				
 			
 			// close progress dialog
 			progress.Hide();

@@ -1,0 +1,25 @@
+using Android.App;
+using Android.OS;
+using Android.Widget;
+
+namespace EFBHD
+{
+	[Activity(Label = "Help")]
+	public class Help : BaseActivity
+	{
+		protected override void OnCreate(Bundle bundle)
+		{
+			base.OnCreate(bundle);
+
+			SetContentView(Resource.Layout.Help);
+
+			InitThisView();
+
+			//show the help page in the placeholder
+			webviewPlaceholder = FindViewById<FrameLayout>(Resource.Id.webviewHelpPlaceholder);
+			webviewPlaceholder.AddView(webview);
+			webview.SetWebViewClient(new BaseWebViewClient());
+			webview.LoadUrl(GetString(Resource.String.webpage_help));
+		}
+	}
+}
