@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using Android.Device;
+using EFBHD.Services;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EFBHD.Tests
+{
+	//the app started on the stand-in device as example/ starts it, on its own HOME and SD card folder,
+	//with the replacement services running at the address the valletix.json asset names
+	public sealed class TestDevice : IDisposable
+	{
+		static IDisposable services;
+
+		readonly string root = Path.Combine(Path.GetTempPath(), "efbhd-test-" + Guid.NewGuid().ToString("N"));
+
+		public string Home { get { return Path.Combine(root, "home"); } }
+		public string SdCard { get { return Path.Combine(root, "sdcard"); } }
+		public Device Device { get; private set; }
+
+		public TestDevice(bool withSdCard = true)
+		{
+			if (services == null)
+				services = ServiceHost.Start(8765);
+			Directory.CreateDirectory(Home);
+			if (withSdCard)
+				Directory.CreateDirectory(SdCard);
+			Environment.SetEnvironmentVariable("HOME", Home);
+			Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", SdCard);
+		}
+
+		//a file on the SD card, its folders made
+		public string SdFile(string relativePath, string text = "")
+		{
+			string path = Path.Combine(SdCard, relativePath);
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			File.WriteAllText(path, text);
+			return path;
+		}
+
+		public TestDevice Launch()
+		{
+			if (Device != null)
+				Device.Dispose();
+			Device = Device.Launch(typeof(SplashActivity));
+			return this;
+		}
+
+		//runs typed commands as a user would, returns the last screen
+		public string Run(params string[] commands)
+		{
+			string screen = Device.Screen();
+			foreach (string command in commands)
+				screen = Device.Execute(command);
+			return screen;
+		}
+
+		public void Dispose()
+		{
+			if (Device != null)
+				Device.Dispose();
+			try
+			{
+				Directory.Delete(root, true);
+			}
+			catch (IOException)
+			{
+			}
+		}
+	}
+}
