@@ -40,7 +40,10 @@ namespace EFBHD.Services
 			new PlanType { Key = 1, Ext = "fms", Desc = "X-Plane FMS", Dup = 0, Rgb = new byte[] { 40, 90, 200 }, Parse = ParseXPlane },
 			new PlanType { Key = 2, Ext = "fpl", Desc = "Garmin FPL", Dup = 0, Rgb = new byte[] { 30, 150, 60 }, Parse = ParseGarmin },
 			new PlanType { Key = 3, Ext = "pln", Desc = "FS2004 PLN", Dup = 1, Rgb = new byte[] { 230, 130, 20 }, Parse = ParseFs2004 },
-			new PlanType { Key = 4, Ext = "pln", Desc = "FSX PLN", Dup = 1, Rgb = new byte[] { 140, 50, 170 }, Parse = ParseFsx }
+			new PlanType { Key = 4, Ext = "pln", Desc = "FSX PLN", Dup = 1, Rgb = new byte[] { 140, 50, 170 }, Parse = ParseFsx },
+			//the key the classifier answers for none of them: the app looks its description (and icon) up like any other key;
+			//no extension of its own (Dup 1 keeps a file without extension going to the cache and the classifier)
+			new PlanType { Key = 0, Ext = "", Desc = "Unknown format", Dup = 1, Rgb = new byte[] { 150, 150, 150 }, Parse = plan => null }
 		};
 
 		public static Reply Answer(NameValueCollection form)
