@@ -1,0 +1,112 @@
+using System;
+using EFBHD.Services;
+using Xunit;
+
+namespace EFBHD.Tests
+{
+	//job 12 (the simulator link on the map) against the stand-in feed, on ports 9410-9419
+	public class SimulatorLinkTests
+	{
+		const string SimulatorPort = "item 14";
+		const string Aircraft = "js: javascript:drawAircraft(47.449,-122.309,164)";
+
+		//the Map tab linked to the feed on this port as a user sets it in Settings
+		static TestDevice MapOnPort(int port)
+		{
+			var app = new TestDevice().Launch();
+			app.Run("tab 4", SimulatorPort + " " + port, "tab 3", "tap btnMapHud");
+			return app;
+		}
+
+		//runs the command, then waits (up to 20 s) for the app to show the text
+		static string WaitFor(TestDevice app, string command, string text)
+		{
+			string screen = app.Run(command);
+			for (int i = 0; i < 20 && !screen.Contains(text); i++)
+				screen = app.Run("wait 1");
+			return screen;
+		}
+
+		[Fact]
+		public void ConnectShowsAircraftAndHudUntilDisconnect()
+		{
+			using (SimFeed.Start(9410, "47.449", "-122.309", "120", "164", "147", "110", "115", "-500"))
+			using (var app = MapOnPort(9410))
+			{
+				try
+				{
+					string screen = app.Run("screen");
+					Assert.DoesNotContain("imgCompass", screen);
+					Assert.Contains("TextView txtHud: \"ALT - HDG - IAS - GS - VS -\"", screen);
+
+					screen = WaitFor(app, "tap btnMapConnect", Aircraft);
+					Assert.Contains(Aircraft, screen);
+					Assert.Contains("TextView txtHud: \"ALT 394 ft HDG 164° IAS 110 kt GS 115 kt VS -500 fpm\"", screen);
+					Assert.Equal(47.449, MapCenter.Lat);
+					Assert.Equal(-122.309, MapCenter.Lon);
+					Assert.Equal(17.0, Globals.LatestMagVar);
+
+					screen = app.Run("tap btnMapDisconnect");
+					Assert.Contains("js: javascript:hideAircraft()", screen);
+					Assert.Contains("TextView txtHud: \"ALT - HDG - IAS - GS - VS -\"", screen);
+
+					//compass and buttons toggles
+					Assert.Contains("ImageView imgCompass: rose", app.Run("tap btnMapCompass"));
+					screen = app.Run("tap btnMapToggle");
+					Assert.DoesNotContain("btnMapConnect", screen);
+					Assert.Contains("btnMapToggle", screen);
+					Assert.Contains("btnMapConnect", app.Run("tap btnMapToggle"));
+					Assert.DoesNotContain("txtHud", app.Run("tap btnMapHud"));
+				}
+				finally
+				{
+					ValleTixTCPClient.Instance.Disconnect();
+				}
+			}
+		}
+
+		[Fact]
+		public void FourFieldAnswerShowsNoSpeedsAndKeepsTheMagneticVariation()
+		{
+			using (SimFeed.Start(9411, "47.449", "-122.309", "120", "164"))
+			using (var app = MapOnPort(9411))
+			{
+				try
+				{
+					Globals.LatestMagVar = 5;
+					string screen = WaitFor(app, "tap btnMapConnect", Aircraft);
+					Assert.Contains("TextView txtHud: \"ALT 394 ft HDG 164° IAS 0 kt GS 0 kt VS 0 fpm\"", screen);
+					Assert.Equal(5.0, Globals.LatestMagVar);
+				}
+				finally
+				{
+					ValleTixTCPClient.Instance.Disconnect();
+				}
+			}
+		}
+
+		[Fact]
+		public void RefusedConnectionToastsAndLeavesTheLinkFreeAndLosingTheFeedDisconnects()
+		{
+			using (var app = MapOnPort(9412))
+			{
+				try
+				{
+					Assert.Contains("toast: Could not connect to the simulator.", WaitFor(app, "tap btnMapConnect", "toast: "));
+
+					using (IDisposable feed = SimFeed.Start(9412, "47.449", "-122.309", "120", "164", "147", "110", "115", "-500"))
+					{
+						Assert.Contains(Aircraft, WaitFor(app, "tap btnMapConnect", Aircraft));
+						feed.Dispose();
+						Assert.Contains("toast: The simulator disconnected", WaitFor(app, "wait 1", "toast: "));
+						Assert.Contains("TextView txtHud: \"ALT - HDG - IAS - GS - VS -\"", app.Run("screen"));
+					}
+				}
+				finally
+				{
+					ValleTixTCPClient.Instance.Disconnect();
+				}
+			}
+		}
+	}
+}
