@@ -31,6 +31,14 @@ namespace EFBHD.Tests
 			Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", SdCard);
 		}
 
+		//stops the replacement services (the service unreachable); the next TestDevice starts them again
+		public static void StopServices()
+		{
+			if (services != null)
+				services.Dispose();
+			services = null;
+		}
+
 		//a file on the SD card, its folders made
 		public string SdFile(string relativePath, string text = "")
 		{
