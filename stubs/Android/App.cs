@@ -14,7 +14,7 @@ using Android.Widget;
 namespace Java.Lang
 {
 	//base of every platform object; wraps plain values as Xamarin's implicit conversions do
-	public class Object : IDisposable
+	public class Object
 	{
 		readonly object value;
 
@@ -28,20 +28,11 @@ namespace Java.Lang
 		}
 
 		public static implicit operator Object(bool v) { return new Object(v); }
-		public static implicit operator Object(int v) { return new Object(v); }
-		public static implicit operator Object(long v) { return new Object(v); }
-		public static implicit operator Object(double v) { return new Object(v); }
 		public static implicit operator Object(string v) { return v == null ? null : new Object(v); }
-		public static explicit operator bool(Object o) { return (bool)o.value; }
-		public static explicit operator string(Object o) { return o == null ? null : o.ToString(); }
 
 		public override string ToString()
 		{
 			return value != null ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : base.ToString();
-		}
-
-		public virtual void Dispose()
-		{
 		}
 	}
 
@@ -77,8 +68,6 @@ namespace Java.IO
 		}
 
 		public string Path { get; }
-		public string AbsolutePath { get { return System.IO.Path.GetFullPath(Path); } }
-		public bool Exists() { return System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path); }
 		public override string ToString() { return Path; }
 	}
 }
@@ -103,13 +92,7 @@ namespace Android.Content.PM
 	[Flags]
 	public enum ConfigChanges
 	{
-		Mcc = 1, Mnc = 2, Locale = 4, Touchscreen = 8, Keyboard = 16, KeyboardHidden = 32, Navigation = 64,
-		Orientation = 128, ScreenLayout = 256, UiMode = 512, ScreenSize = 1024
-	}
-
-	public enum ScreenOrientation
-	{
-		Unspecified = -1, Landscape = 0, Portrait = 1, Sensor = 4
+		KeyboardHidden = 32, Orientation = 128
 	}
 }
 
@@ -122,8 +105,6 @@ namespace Android.OS
 	public static class SystemClock
 	{
 		public static void Sleep(long ms) { Thread.Sleep((int)ms); }
-		public static long ElapsedRealtime() { return System.Environment.TickCount64; }
-		public static long UptimeMillis() { return System.Environment.TickCount64; }
 	}
 
 	//the SD card is the folder in env EXTERNAL_STORAGE, as Android sets it
@@ -150,8 +131,6 @@ namespace Android.OS
 	//OnPreExecute on the UI thread, DoInBackground on the one serial worker (as Android 3+), OnPostExecute on the UI thread
 	public abstract class AsyncTask : Java.Lang.Object
 	{
-		public bool IsCancelled { get; private set; }
-
 		protected virtual void OnPreExecute()
 		{
 		}
@@ -160,16 +139,6 @@ namespace Android.OS
 
 		protected virtual void OnPostExecute(Java.Lang.Object result)
 		{
-		}
-
-		protected virtual void OnCancelled()
-		{
-		}
-
-		public bool Cancel(bool mayInterruptIfRunning)
-		{
-			IsCancelled = true;
-			return true;
 		}
 
 		public AsyncTask Execute(params Java.Lang.Object[] @params)
@@ -200,10 +169,7 @@ namespace Android.OS
 				device.Post(() =>
 				{
 					device.Pend(-1);
-					if (IsCancelled)
-						OnCancelled();
-					else
-						OnPostExecute(result);
+					OnPostExecute(result);
 				});
 			});
 			return this;
@@ -217,8 +183,6 @@ namespace Android.Content
 	{
 		public virtual Resources Resources { get { return Droid.Cur.Resources; } }
 		public AssetManager Assets { get { return Droid.Cur.Assets; } }
-		public virtual Context ApplicationContext { get { return Droid.Cur.App; } }
-		public string PackageName { get { return "com.valletix.efbhd"; } }
 
 		public string GetString(int resId)
 		{
@@ -244,7 +208,7 @@ namespace Android.Content
 	[Flags]
 	public enum ActivityFlags
 	{
-		ClearTop = 0x4000000, NewTask = 0x10000000, NoHistory = 0x40000000, SingleTop = 0x20000000
+		NewTask = 0x10000000
 	}
 
 	public class Intent : Java.Lang.Object
@@ -266,16 +230,9 @@ namespace Android.Content
 		public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
 		public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
 		public Intent PutExtra(string name, int value) { extras[name] = value; return this; }
-		public Intent PutExtra(string name, long value) { extras[name] = value; return this; }
-		public Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
-		public Intent PutExtra(string name, double value) { extras[name] = value; return this; }
 		public Intent PutStringArrayListExtra(string name, IList<string> value) { extras[name] = new List<string>(value); return this; }
-		public bool HasExtra(string name) { return extras.ContainsKey(name); }
 		public string GetStringExtra(string name) { return Get(name, (string)null); }
 		public int GetIntExtra(string name, int defaultValue) { return Get(name, defaultValue); }
-		public long GetLongExtra(string name, long defaultValue) { return Get(name, defaultValue); }
-		public bool GetBooleanExtra(string name, bool defaultValue) { return Get(name, defaultValue); }
-		public double GetDoubleExtra(string name, double defaultValue) { return Get(name, defaultValue); }
 		public IList<string> GetStringArrayListExtra(string name) { return Get(name, (IList<string>)null); }
 
 		T Get<T>(string name, T defaultValue)
@@ -302,7 +259,6 @@ namespace Android.App
 		public bool MainLauncher { get; set; }
 		public bool NoHistory { get; set; }
 		public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
-		public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
 	}
 
 	public class Application : Context
@@ -335,7 +291,6 @@ namespace Android.App
 		public Intent Intent { get; set; }
 		public Activity Parent { get; internal set; }
 		public string Title { get; set; }
-		public bool IsFinishing { get { return finishing; } }
 		public Window Window { get; } = new Window();
 		public IWindowManager WindowManager { get { return new WindowManagerImpl(); } }
 		public LayoutInflater LayoutInflater { get { return new LayoutInflater(this); } }
@@ -486,7 +441,6 @@ namespace Android.App
 		TabHost host;
 
 		public TabHost TabHost { get { return host; } }
-		public TabWidget TabWidget { get { return host == null ? null : host.TabWidget; } }
 		public Activity CurrentActivity { get { return host == null ? null : host.CurrentChild; } }
 
 		internal override void OnContentChanged()
@@ -568,7 +522,6 @@ namespace Android.App
 
 		public bool IsShowing { get; private set; }
 		public event EventHandler CancelEvent;
-		public event EventHandler DismissEvent;
 
 		public void SetTitle(string title) { this.title = title; }
 		public void SetTitle(int resId) { title = context.GetString(resId); }
@@ -593,8 +546,6 @@ namespace Android.App
 			if (!IsShowing)
 				return;
 			Hide();
-			if (DismissEvent != null)
-				DismissEvent(this, EventArgs.Empty);
 		}
 
 		public void Cancel()
@@ -660,19 +611,17 @@ namespace Android.App
 			public Builder SetTitle(string title) { dialog.title = title; return this; }
 			public Builder SetTitle(int resId) { dialog.SetTitle(resId); return this; }
 			public Builder SetMessage(string message) { dialog.message = message; return this; }
-			public Builder SetMessage(int resId) { dialog.message = dialog.context.GetString(resId); return this; }
 			public Builder SetIcon(int resId) { dialog.icon = resId; return this; }
 			public Builder SetCancelable(bool flag) { dialog.cancelable = flag; return this; }
 			public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.yesText = text; dialog.yes = handler; return this; }
 			public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.noText = text; dialog.no = handler; return this; }
-			public AlertDialog Create() { return dialog; }
 			public AlertDialog Show() { dialog.Show(); return dialog; }
 		}
 	}
 
 	public enum ProgressDialogStyle
 	{
-		Spinner = 0, Horizontal = 1
+		Horizontal = 1
 	}
 
 	public class ProgressDialog : AlertDialog
@@ -685,7 +634,6 @@ namespace Android.App
 
 		public int Progress { get; set; }
 		public int Max { get; set; } = 100;
-		public bool Indeterminate { get; set; }
 
 		public void SetProgressStyle(ProgressDialogStyle style) { this.style = style; }
 

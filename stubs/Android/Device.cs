@@ -374,10 +374,6 @@ namespace Android.Device
 		internal void FillMetrics(DisplayMetrics m)
 		{
 			m.Density = 1;
-			m.ScaledDensity = 1;
-			m.DensityDpi = 160;
-			m.WidthPixels = ScreenWidth;
-			m.HeightPixels = ScreenHeight;
 		}
 
 		//a layout pass over what is on screen, then the global-layout listeners

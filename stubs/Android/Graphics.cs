@@ -29,9 +29,6 @@ namespace Android.Graphics
 		}
 
 		public int ToArgb { get; }
-		public static readonly Color Black = new Color(unchecked((int)0xff000000));
-		public static readonly Color White = new Color(unchecked((int)0xffffffff));
-		public static readonly Color Transparent = new Color(0);
 
 		//#RRGGBB or #AARRGGBB, as Android's Color.parseColor
 		public static Color ParseColor(string colorString)
@@ -65,8 +62,6 @@ namespace Android.Graphics
 			}
 
 			public static readonly CompressFormat Png = new CompressFormat(SKEncodedImageFormat.Png);
-			public static readonly CompressFormat Jpeg = new CompressFormat(SKEncodedImageFormat.Jpeg);
-			public static readonly CompressFormat Webp = new CompressFormat(SKEncodedImageFormat.Webp);
 		}
 
 		public int Width { get { return sk.Width; } }
@@ -83,7 +78,6 @@ namespace Android.Graphics
 			return true;
 		}
 
-		public void Recycle() { }
 		public override string ToString() { return string.Format("bitmap {0}x{1}", Width, Height); }
 	}
 

@@ -14,13 +14,9 @@ namespace Android.Content
 {
 	public interface ISharedPreferences
 	{
-		IDictionary<string, object> All { get; }
 		bool Contains(string key);
 		bool GetBoolean(string key, bool defValue);
 		string GetString(string key, string defValue);
-		int GetInt(string key, int defValue);
-		long GetLong(string key, long defValue);
-		float GetFloat(string key, float defValue);
 		ISharedPreferencesEditor Edit();
 	}
 
@@ -28,13 +24,7 @@ namespace Android.Content
 	{
 		ISharedPreferencesEditor PutBoolean(string key, bool value);
 		ISharedPreferencesEditor PutString(string key, string value);
-		ISharedPreferencesEditor PutInt(string key, int value);
-		ISharedPreferencesEditor PutLong(string key, long value);
-		ISharedPreferencesEditor PutFloat(string key, float value);
-		ISharedPreferencesEditor Remove(string key);
-		ISharedPreferencesEditor Clear();
 		bool Commit();
-		void Apply();
 	}
 }
 
@@ -64,13 +54,9 @@ namespace Android.Device
 			}
 		}
 
-		public IDictionary<string, object> All { get { lock (map) return new Dictionary<string, object>(map); } }
 		public bool Contains(string key) { lock (map) return map.ContainsKey(key); }
 		public bool GetBoolean(string key, bool defValue) { return Get(key, defValue); }
 		public string GetString(string key, string defValue) { return Get(key, defValue); }
-		public int GetInt(string key, int defValue) { return Get(key, defValue); }
-		public long GetLong(string key, long defValue) { return Get(key, defValue); }
-		public float GetFloat(string key, float defValue) { return Get(key, defValue); }
 		public ISharedPreferencesEditor Edit() { return new Editor(this); }
 
 		T Get<T>(string key, T defValue)
@@ -86,12 +72,10 @@ namespace Android.Device
 			return (T)v;
 		}
 
-		void Save(Dictionary<string, object> changes, bool clear)
+		void Save(Dictionary<string, object> changes)
 		{
 			lock (map)
 			{
-				if (clear)
-					map.Clear();
 				foreach (var c in changes)
 				{
 					if (c.Value == null)
@@ -119,7 +103,6 @@ namespace Android.Device
 		{
 			readonly SharedPrefs prefs;
 			readonly Dictionary<string, object> changes = new Dictionary<string, object>();
-			bool clear;
 
 			public Editor(SharedPrefs prefs)
 			{
@@ -128,13 +111,7 @@ namespace Android.Device
 
 			public ISharedPreferencesEditor PutBoolean(string key, bool value) { changes[key] = value; return this; }
 			public ISharedPreferencesEditor PutString(string key, string value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor PutInt(string key, int value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor PutLong(string key, long value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor PutFloat(string key, float value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor Remove(string key) { changes[key] = null; return this; }
-			public ISharedPreferencesEditor Clear() { clear = true; return this; }
-			public bool Commit() { prefs.Save(changes, clear); return true; }
-			public void Apply() { Commit(); }
+			public bool Commit() { prefs.Save(changes); return true; }
 		}
 	}
 }
@@ -202,7 +179,6 @@ namespace Android.Preferences
 		public string Key { get; set; }
 		public string Title { get; set; }
 		public string Summary { get; set; }
-		public bool Enabled { get; set; } = true;
 
 		internal ISharedPreferences Prefs { get { return Droid.Cur.Prefs; } }
 
@@ -317,8 +293,6 @@ namespace Android.Preferences
 		{
 		}
 
-		public int PreferenceCount { get { return items.Count; } }
-		public Preference GetPreference(int index) { return items[index]; }
 		public bool AddPreference(Preference p) { items.Add(p); return true; }
 
 		public Preference FindPreference(string key)

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Text;
 using System.Xml.Linq;
 using Android.Device;
-using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Util;
 
@@ -31,13 +30,13 @@ namespace Android.Content.Res
 {
 	public enum Orientation
 	{
-		Undefined = 0, Portrait = 1, Landscape = 2
+		Portrait = 1, Landscape = 2
 	}
 
 	[Flags]
 	public enum ScreenLayout
 	{
-		SizeUndefined = 0, SizeSmall = 1, SizeNormal = 2, SizeLarge = 3, SizeXlarge = 4, SizeMask = 15
+		SizeNormal = 2, SizeXlarge = 4, SizeMask = 15
 	}
 
 	public class Configuration : Java.Lang.Object
@@ -54,12 +53,6 @@ namespace Android.Content.Res
 			if (!File.Exists(path))
 				throw new FileNotFoundException(fileName);
 			return File.OpenRead(path);
-		}
-
-		public string[] List(string path)
-		{
-			string dir = System.IO.Path.Combine(Droid.Cur.Res.AssetDir, path);
-			return Directory.Exists(dir) ? Directory.GetFileSystemEntries(dir).Select(System.IO.Path.GetFileName).ToArray() : new string[0];
 		}
 	}
 
@@ -87,11 +80,7 @@ namespace Android.Content.Res
 		}
 
 		public string GetString(int id) { return Res.Value(id, "string", Res.strings); }
-		public string GetText(int id) { return GetString(id); }
 		public int GetInteger(int id) { return int.Parse(Res.Value(id, "integer", Res.integers)); }
-		public bool GetBoolean(int id) { return Res.Value(id, "bool", Res.integers) == "true"; }
-		public string[] GetStringArray(int id) { return Res.Array(Res.Name(id, "array")); }
-		public Color GetColor(int id) { return Color.ParseColor(Res.Value(id, "color", Res.integers)); }
 		public Drawable GetDrawable(int id) { return new Drawable(Res.Drawable(Res.Name(id, "drawable"))); }
 	}
 }

@@ -18,10 +18,6 @@ namespace Android.Util
 	public class DisplayMetrics : Java.Lang.Object
 	{
 		public float Density { get; set; }
-		public int DensityDpi { get; set; }
-		public float ScaledDensity { get; set; }
-		public int WidthPixels { get; set; }
-		public int HeightPixels { get; set; }
 	}
 }
 
@@ -53,13 +49,13 @@ namespace Android.Views
 
 	public enum ScrollbarStyles
 	{
-		InsideOverlay = 0, InsideInset = 0x1000000, OutsideOverlay = 0x2000000, OutsideInset = 0x3000000
+		OutsideOverlay = 0x2000000
 	}
 
 	[Flags]
 	public enum WindowManagerFlags
 	{
-		KeepScreenOn = 0x80, Fullscreen = 0x400
+		KeepScreenOn = 0x80
 	}
 
 	public class WindowManagerLayoutParams : ViewGroup.LayoutParams
@@ -81,8 +77,6 @@ namespace Android.Views
 	public class Display : Java.Lang.Object
 	{
 		public void GetMetrics(Android.Util.DisplayMetrics outMetrics) { Droid.Cur.FillMetrics(outMetrics); }
-		public int Width { get { return Droid.Cur.ScreenWidth; } }
-		public int Height { get { return Droid.Cur.ScreenHeight; } }
 	}
 
 	public interface IWindowManager
@@ -103,18 +97,14 @@ namespace Android.Views
 		}
 
 		internal readonly List<IOnGlobalLayoutListener> listeners = new List<IOnGlobalLayoutListener>();
-		public event EventHandler GlobalLayout;
 
 		public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) { listeners.Add(listener); }
 		public void RemoveGlobalOnLayoutListener(IOnGlobalLayoutListener listener) { listeners.Remove(listener); }
-		public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener listener) { listeners.Remove(listener); }
 
 		internal void Dispatch()
 		{
 			foreach (var l in listeners.ToArray())
 				l.OnGlobalLayout();
-			if (GlobalLayout != null)
-				GlobalLayout(this, EventArgs.Empty);
 		}
 	}
 
@@ -135,8 +125,6 @@ namespace Android.Views
 		public int Id { get; set; } = -1;
 		public Java.Lang.Object Tag { get; set; }
 		public bool Enabled { get; set; } = true;
-		public float Alpha { get; set; } = 1;
-		public float Rotation { get; set; }
 		public ViewGroup Parent { get; internal set; }
 		public int Left { get; internal set; }
 		public int Top { get; internal set; }
@@ -148,8 +136,6 @@ namespace Android.Views
 		public int ScrollY { get; private set; }
 		public ScrollbarStyles ScrollBarStyle { get; set; }
 		public bool ScrollbarFadingEnabled { get; set; }
-		public Drawable Background { get { return background; } }
-		public Animation Animation { get { return animation; } }
 		public ViewTreeObserver ViewTreeObserver { get { return observer ?? (observer = new ViewTreeObserver()); } }
 		internal ViewTreeObserver Observer { get { return observer; } }
 		internal bool HasClick { get { return Click != null; } }
@@ -177,10 +163,8 @@ namespace Android.Views
 		}
 
 		public void RequestLayout() { if (Droid.Current != null) Droid.Current.RequestLayout(); }
-		public void Invalidate() { }
 		public virtual void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
 		public void SetBackgroundDrawable(Drawable d) { background = d; }
-		public void SetBackgroundResource(int resId) { background = resId == 0 ? null : Context.Resources.GetDrawable(resId); }
 		public void SetBackgroundColor(Color color) { BackgroundColor = color; }
 		public Color? BackgroundColor { get; private set; }
 		public void StartAnimation(Animation a) { animation = a; }
@@ -202,7 +186,6 @@ namespace Android.Views
 		public class LayoutParams : Java.Lang.Object
 		{
 			public const int FillParent = -1;
-			public const int MatchParent = -1;
 			public const int WrapContent = -2;
 
 			public LayoutParams(int width, int height)
@@ -239,7 +222,6 @@ namespace Android.Views
 		public View GetChildAt(int index) { return index >= 0 && index < children.Count ? children[index] : null; }
 		public void AddView(View child) { AddView(child, -1, child.LayoutParameters); }
 		public void AddView(View child, LayoutParams lp) { AddView(child, -1, lp); }
-		public void AddView(View child, int index) { AddView(child, index, child.LayoutParameters); }
 
 		public void AddView(View child, int index, LayoutParams lp)
 		{
@@ -288,8 +270,6 @@ namespace Android.Views
 		{
 			this.context = context;
 		}
-
-		public static LayoutInflater From(Context context) { return new LayoutInflater(context); }
 
 		public View Inflate(int resource, ViewGroup root) { return Inflate(resource, root, root != null); }
 

@@ -8,14 +8,13 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Android.Content;
 using Android.Device;
-using Android.Graphics;
 using Android.Views;
 
 namespace Android.Webkit
 {
 	public enum ClientError
 	{
-		Unknown = -1, HostLookup = -2, Connect = -6, Io = -7, Timeout = -8, UnsupportedScheme = -10, BadUrl = -12, FileNotFound = -14
+		Unknown = -1, Connect = -6, Timeout = -8, UnsupportedScheme = -10, FileNotFound = -14
 	}
 
 	public class WebSettings : Java.Lang.Object
@@ -24,16 +23,11 @@ namespace Android.Webkit
 		public bool LoadWithOverviewMode { get; set; }
 		public bool UseWideViewPort { get; set; }
 		public bool BuiltInZoomControls { get; set; }
-		public bool DisplayZoomControls { get; set; }
-		public bool DomStorageEnabled { get; set; }
-		public bool AllowFileAccess { get; set; } = true;
-		public void SetSupportZoom(bool support) { }
 	}
 
 	public class WebViewClient : Java.Lang.Object
 	{
 		public virtual bool ShouldOverrideUrlLoading(WebView view, string url) { return false; }
-		public virtual void OnPageStarted(WebView view, string url, Bitmap favicon) { }
 		public virtual void OnPageFinished(WebView view, string url) { }
 		public virtual void OnReceivedError(WebView view, ClientError errorCode, string description, string failingUrl) { }
 	}
@@ -53,17 +47,14 @@ namespace Android.Webkit
 		public WebSettings Settings { get; } = new WebSettings();
 		//the current page: a URL, or the base URL (about:blank when empty) of LoadDataWithBaseURL
 		public string Url { get; private set; }
-		//the HTML given to LoadDataWithBaseURL / LoadData for the current page (null for a URL)
+		//the HTML given to LoadDataWithBaseURL for the current page (null for a URL)
 		public string Html { get; private set; }
 		//the text of the last http(s) page fetched
 		public string PageText { get; private set; }
-		public IList<string> Loads { get { lock (loads) return loads.ToArray(); } }
 		public IList<string> JavascriptCalls { get { lock (loads) return scripts.ToArray(); } }
 
 		public void SetWebViewClient(WebViewClient client) { this.client = client ?? new WebViewClient(); }
 		public void ClearView() { }
-		public void StopLoading() { generation++; }
-		public void Reload() { if (Url != null && Html == null) LoadUrl(Url); }
 
 		public void LoadUrl(string url)
 		{
@@ -173,11 +164,6 @@ namespace Android.Webkit
 			string url = string.IsNullOrEmpty(baseUrl) ? "about:blank" : baseUrl;
 			device.RunOnUi(() => { Url = url; Html = data; });
 			device.Post(() => { if (g == generation) client.OnPageFinished(this, url); });
-		}
-
-		public void LoadData(string data, string mimeType, string encoding)
-		{
-			LoadDataWithBaseURL(null, data, mimeType, encoding, null);
 		}
 	}
 }

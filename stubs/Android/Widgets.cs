@@ -12,9 +12,8 @@ namespace Android.Widget
 {
 	public enum LayoutRules
 	{
-		LeftOf = 0, RightOf = 1, Above = 2, Below = 3, AlignBaseline = 4, AlignLeft = 5, AlignTop = 6, AlignRight = 7,
-		AlignBottom = 8, AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12,
-		CenterInParent = 13, CenterHorizontal = 14, CenterVertical = 15
+		RightOf = 1, Above = 2, Below = 3, AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12,
+		CenterInParent = 13
 	}
 
 	public class TextView : View
@@ -50,18 +49,14 @@ namespace Android.Widget
 
 		public sealed class ScaleType
 		{
-			public static readonly ScaleType Center = new ScaleType(), CenterCrop = new ScaleType(), CenterInside = new ScaleType(),
-				FitCenter = new ScaleType(), FitXy = new ScaleType(), Matrix = new ScaleType();
+			public static readonly ScaleType Center = new ScaleType(), CenterCrop = new ScaleType(), FitXy = new ScaleType();
 		}
 
 		public int ImageAlpha { get; private set; } = 255;
-		public Bitmap Bitmap { get { return bitmap; } }
-		public string ImageName { get { return image; } }
 
 		public void SetAlpha(int alpha) { ImageAlpha = alpha; }
 		public void SetScaleType(ScaleType scaleType) { }
 		public void SetImageBitmap(Bitmap bm) { bitmap = bm; image = null; }
-		public void SetImageDrawable(Drawable d) { bitmap = null; image = d == null ? null : d.name; }
 
 		public void SetImageResource(int resId)
 		{
@@ -131,17 +126,10 @@ namespace Android.Widget
 			items = new List<T>(objects);
 		}
 
-		public ArrayAdapter(Context context, int textViewResourceId) : this(context, textViewResourceId, new List<T>())
-		{
-		}
-
 		public Context Context { get; }
 		public override int Count { get { return items.Count; } }
 		public virtual T GetItem(int position) { return items[position]; }
-		public void Add(T item) { items.Add(item); NotifyDataSetChanged(); }
 		public void Insert(T item, int index) { items.Insert(index, item); NotifyDataSetChanged(); }
-		public void Remove(T item) { items.Remove(item); NotifyDataSetChanged(); }
-		public void Clear() { items.Clear(); NotifyDataSetChanged(); }
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
@@ -194,8 +182,6 @@ namespace Android.Widget
 			internal Activity activity;
 			internal View indicator;
 
-			public string Tag { get { return tag; } }
-			public TabSpec SetIndicator(string label) { this.label = label; return this; }
 			public TabSpec SetIndicator(string label, Drawable icon) { this.label = label; this.icon = icon; return this; }
 			public TabSpec SetContent(Intent intent) { content = intent; return this; }
 		}
@@ -239,7 +225,6 @@ namespace Android.Widget
 
 		public TabSpec NewTabSpec(string tag) { return new TabSpec { tag = tag }; }
 		public void SetOnTabChangedListener(IOnTabChangeListener l) { listener = l; }
-		public string CurrentTabTag { get { return current < 0 ? null : specs[current].tag; } }
 
 		public void AddTab(TabSpec spec)
 		{
