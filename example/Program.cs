@@ -11,12 +11,14 @@ namespace Example
 			using (var device = Device.Launch(typeof(EFBHD.SplashActivity)))
 			{
 				Console.Write(device.Screen());
-				string line;
-				while (!device.IsFinished && (line = Console.ReadLine()) != null)
+				while (!device.IsFinished)
 				{
+					//the end of the input leaves as quit does
+					string line = Console.ReadLine() ?? "quit";
 					Console.Write(device.Execute(line));
+					//quit ends the app as killing its process does on a device, with whatever threads it still runs
 					if (line.Trim() == "quit")
-						break;
+						Environment.Exit(0);
 				}
 			}
 		}

@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Content.Res;
 using Android.OS;
 using Android.Widget;
 
@@ -20,6 +21,14 @@ namespace EFBHD
 			webviewPlaceholder.AddView(webview);
 			webview.SetWebViewClient(new BaseWebViewClient());
 			webview.LoadUrl(GetString(Resource.String.webpage_help));
+		}
+
+		public override void OnConfigurationChanged(Configuration newConfig)
+		{
+			base.OnConfigurationChanged(newConfig);
+
+			//keep the layout, and put the same webview back in its placeholder
+			webviewPlaceholder.AddView(webview);
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Content.Res;
 using Android.OS;
 using Android.Preferences;
 using Android.Views;
@@ -81,6 +82,21 @@ namespace EFBHD
 					foreach (int id in toggledButtons)
 						ShowView(FindViewById(id), Globals.MapButtonsAreShowing);
 				};
+		}
+
+		public override void OnConfigurationChanged(Configuration newConfig)
+		{
+			base.OnConfigurationChanged(newConfig);
+
+			//keep the layout and its buttons, and put the same webview back in its placeholder
+			webviewPlaceholder.AddView(webview);
+		}
+
+		protected override void OnDestroy()
+		{
+			//the app is closing: end the simulator link, so its reader thread stops
+			ValleTixTCPClient.Instance.Disconnect();
+			base.OnDestroy();
 		}
 
 		void StartForResultOnClick(int buttonId, Type activityType, int requestCodeId)

@@ -47,6 +47,20 @@ namespace EFBHD.Tests
 			}
 		}
 
+		//a westerly variation past north wraps above 360 to 1..360: Luton just west of north of this center, 3° W
+		[Fact]
+		public void MagneticHeadingWrapsAbove360()
+		{
+			MapCenter.Lat = 51.5;
+			MapCenter.Lon = -0.355;
+			Globals.LatestMagVar = -3;
+			using (var t = new TestDevice().Launch())
+			{
+				string list = t.Run("tab 3", "tap btnMapDirectTo");
+				Assert.Contains("\"EGGW\" | directto_airportstuff=\"London Luton\" | directto_airportdescription=\"DIST 22.5 NM   HDG 359 °T (1 °M)", list);
+			}
+		}
+
 		//Settings 15 land, 16 sea, 17 heli
 		[Fact]
 		public void LandSeaHeliSettingsDecideWhichKindsAreListed()

@@ -44,6 +44,21 @@ namespace EFBHD.Tests
 			}
 		}
 
+		//a plan whose extension the service doesn't list is classified and cached again on each open
+		[Fact]
+		public void UnlistedExtensionOpenedThreeTimesStillLists()
+		{
+			using (var app = new TestDevice())
+			{
+				app.SdFile("EFB/Flightplans/route.txt", Fms);
+				OpenFlightplans(app.Launch());
+				app.Run("back");
+				OpenFlightplans(app);
+				app.Run("back");
+				Assert.Contains("fp_type=\"X-Plane FMS\" | fp_filename=\"route\"", OpenFlightplans(app));
+			}
+		}
+
 		[Fact]
 		public void RawPlanBecomesJsonArrayWithNumbersAndEscapedIdents()
 		{

@@ -84,6 +84,18 @@ namespace EFBHD.Tests
 			}
 		}
 
+		//after a rotate the map page stays in its place and its buttons still work
+		[Fact]
+		public void RotateKeepsTheMapPageAndItsButtons()
+		{
+			using (var t = new TestDevice().Launch())
+			{
+				string map = t.Run("tab 3", "rotate", "tap btnMapCharts", "tap list 1");
+				Assert.Contains("WebView: url=http://localhost:8765/map", map);
+				Assert.Contains("js: javascript:loadLayer('cuwac')", map);
+			}
+		}
+
 		[Fact]
 		public void Job8_BackFromNavaidsShowsRunwaysThenEachTickedNavaid()
 		{

@@ -85,6 +85,20 @@ namespace EFBHD.Tests
 			}
 		}
 
+		//closing the app destroys the Map tab, which ends the link and its reader thread
+		[Fact]
+		public void BackWithTheLinkConnectedEndsTheLink()
+		{
+			using (SimFeed.Start(9413, "47.449", "-122.309", "120", "164"))
+			using (var app = MapOnPort(9413))
+			{
+				WaitFor(app, "tap btnMapConnect", Aircraft);
+				Assert.True(ValleTixTCPClient.Instance.IsActive);
+				Assert.Contains("(app closed)", app.Run("back"));
+				Assert.False(ValleTixTCPClient.Instance.IsActive);
+			}
+		}
+
 		[Fact]
 		public void RefusedConnectionToastsAndLeavesTheLinkFreeAndLosingTheFeedDisconnects()
 		{

@@ -55,6 +55,7 @@ namespace EFBHD.Tests
 			{
 				string screen = app.Run("tab 5");
 				Assert.Contains("WebView: url=file:///android_asset/help.html", screen);
+				Assert.Contains("WebView: url=file:///android_asset/help.html", app.Run("rotate"));
 			}
 		}
 

@@ -148,6 +148,8 @@ namespace EFBHD
 		{
 			if (hdg <= 0)
 				hdg = 360 + hdg;			
+			else if (hdg > 360)
+				hdg = hdg - 360;
 							
 			return hdg;
 		}

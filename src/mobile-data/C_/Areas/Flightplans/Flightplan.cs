@@ -101,7 +101,7 @@ namespace EFBHD
 					while (! sr.EndOfStream)							
 			        {  						
 			            var split = sr.ReadLine().Split('\t');
-						d.Add(split[0], Convert.ToInt32(split[1]));						
+						d[split[0]] = Convert.ToInt32(split[1]);						
 					}					
 				}
 			}
