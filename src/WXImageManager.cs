@@ -148,6 +148,8 @@ namespace EFBHD
                             // This is a new add
                             newBookmark.StoredImage = image;
                             imageBookmarks.Insert(0, newBookmark);
+                            if (imageBookmarks.Count > libraryMax)
+                                imageBookmarks.RemoveAt(libraryMax);
                             OwnerWXActivity.RunOnUiThread(SaveAndRefresh);
                         }
                         else

@@ -1,4 +1,3 @@
-using System.IO;
 using Android.App;
 using Android.OS;
 using Android.Preferences;
@@ -23,8 +22,7 @@ namespace EFBHD
 			base.OnResume();
 
 			//show the size of each cache on its clear item
-			long documentCacheSize = Directory.Exists(FolderLocations.ConvertedPdfsFolder()) ? CacheManager.GetDocumentCacheSize() : 0;
-			ShowCacheSize(Resource.String.settings_clearDocumentCache, documentCacheSize);
+			ShowCacheSize(Resource.String.settings_clearDocumentCache, CacheManager.GetDocumentCacheSize());
 			ShowCacheSize(Resource.String.settings_clearFlightplanCache, CacheManager.GetFlightplanCacheSize());
 		}
 

@@ -94,10 +94,10 @@ namespace EFBHD.Services
 			return degrees * Math.PI / 180;
 		}
 
-		//a number as the app formats it (a device culture may write a decimal comma)
+		//a number as a web service reads its query: decimal point only
 		private static bool TryParse(string s, out double d)
 		{
-			return double.TryParse((s ?? string.Empty).Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out d);
+			return double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
 		}
 
 		//airports.csv (embedded): icao,name,type,lat,lon,elevation,tower; '#' lines are comments

@@ -173,6 +173,27 @@ namespace EFBHD.Tests
 			}
 		}
 
+		//a reply that is not guid_pagecount, and a page that can't be downloaded: the error, and no pages kept
+		[Fact]
+		public void ConversionServiceFaults_ShowTheErrorAndKeepNoPages()
+		{
+			using (var t = new TestDevice())
+			{
+				t.SdFile("EFB/Charts/plate.pdf", Pdf(2));
+				t.Launch();
+				foreach (string reply in new[] { "conversion queue is full", "3f2a_2" })
+					using (TestDevice.ServeInstead(path => path.StartsWith("/pdf/upload") ? reply : path.EndsWith("&n=0") ? "page" : null))
+					{
+						string screen = t.Run("tap buttonLeft", "tap list 1", "tap buttonConvertNow");
+						Assert.Contains("dialog: PDF conversion failed | The PDF could not be converted - ", screen);
+						screen = t.Run("dialog yes");
+						Assert.Contains("tab: Charts", screen);
+						Assert.DoesNotContain("buttonNavigate", screen);
+						Assert.Empty(Directory.GetFiles(Converted(t)));
+					}
+			}
+		}
+
 		[Fact]
 		public void NoSdCard_ToastAndNoPicker()
 		{

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -61,6 +62,22 @@ namespace EFBHD.Tests
 			}
 		}
 
+		//a device whose language writes a decimal comma still asks for the airports at the map center
+		[Fact]
+		public void CommaDecimalLanguageStillListsTheNearestAirports()
+		{
+			CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				using (var t = OnMapNearSeattle(0))
+					Assert.Contains("1. directto_image=nearest_airplane | directto_airporticao=\"KBFI\"", t.Run("tap btnMapDirectTo"));
+			}
+			finally
+			{
+				CultureInfo.DefaultThreadCurrentCulture = null;
+			}
+		}
+
 		//Settings 15 land, 16 sea, 17 heli
 		[Fact]
 		public void LandSeaHeliSettingsDecideWhichKindsAreListed()
@@ -83,12 +100,16 @@ namespace EFBHD.Tests
 			}
 		}
 
-		//with the service unreachable only the clear row is listed, and it clears the line
+		//with the service answering an error page, or unreachable, only the clear row is listed, and it clears the line
 		[Fact]
-		public void ServiceUnreachable_OnlyTheClearRow_WhichClearsTheLine()
+		public void ServiceErrorPageOrUnreachable_OnlyTheClearRow_WhichClearsTheLine()
 		{
 			using (var t = OnMapNearSeattle(0))
 			{
+				using (TestDevice.ServeInstead(path => "<html><body>Service unavailable</body></html>"))
+					Assert.Contains("ListView list: 1 rows", t.Run("tap btnMapDirectTo"));
+
+				t.Run("back");
 				TestDevice.StopServices();
 				string list = t.Run("tap btnMapDirectTo");
 				Assert.Contains("ListView list: 1 rows", list);

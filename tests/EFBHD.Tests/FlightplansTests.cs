@@ -69,6 +69,24 @@ namespace EFBHD.Tests
 			//no waypoints: departure and arrival only; an ident that would end the quoted string or the call is escaped
 			Assert.Equal("[[51.47, -0.4543, 'O\\u0027Hare \\u0029\\u003b x'],[1E-05, null, 'EG KK']]",
 				FlightplanUtils.GetJsonArrayFromRaw("deplat=51.47\ndeplon=-0.4543\ndepid=O'Hare ); x\narrlat=0.00001\narrlon=abc\narrid=EG KK"));
+
+			//a trailing newline, a line without '=' and a repeated tag (the last one stands)
+			Assert.Equal("[[1, 2, 'A'],[3, 4, 'C']]",
+				FlightplanUtils.GetJsonArrayFromRaw("deplat=1\ndeplon=2\ndepid=A\nroute\narrlat=3\narrlon=4\narrid=B\narrid=C\n"));
+		}
+
+		//the plan types service down: the types kept from the last answer still name the plans
+		[Fact]
+		public void TypesServiceDownKeepsTheCachedTypes()
+		{
+			using (var app = new TestDevice())
+			{
+				app.SdFile("EFB/Flightplans/KSFO-KOAK.fms", Fms);
+				OpenFlightplans(app.Launch());
+				app.Run("back");
+				TestDevice.StopServices();
+				Assert.Contains("1. fp_image=bitmap 16x16 | fp_type=\"X-Plane FMS\" | fp_filename=\"KSFO-KOAK\"", OpenFlightplans(app));
+			}
 		}
 
 		[Fact]

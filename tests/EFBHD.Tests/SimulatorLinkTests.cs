@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using EFBHD.Services;
 using Xunit;
 
@@ -77,6 +78,29 @@ namespace EFBHD.Tests
 					string screen = WaitFor(app, "tap btnMapConnect", Aircraft);
 					Assert.Contains("TextView txtHud: \"ALT 394 ft HDG 164° IAS 0 kt GS 0 kt VS 0 fpm\"", screen);
 					Assert.Equal(5.0, Globals.LatestMagVar);
+				}
+				finally
+				{
+					ValleTixTCPClient.Instance.Disconnect();
+				}
+			}
+		}
+
+		//a reconnect while the old reader sleeps: one reader on the new link, one update a second
+		[Fact]
+		public void QuickReconnectLeavesOneReader()
+		{
+			using (SimFeed.Start(9414, "47.449", "-122.309", "120", "164"))
+			using (var app = MapOnPort(9414))
+			{
+				try
+				{
+					WaitFor(app, "tap btnMapConnect", Aircraft);
+					app.Run("tap btnMapDisconnect", "tap btnMapConnect", "wait 1");
+					Func<int> updates = () => Globals.WebviewForFlightplans.JavascriptCalls.Count(js => "js: " + js == Aircraft);
+					int before = updates();
+					app.Run("wait 4");
+					Assert.InRange(updates() - before, 3, 5);
 				}
 				finally
 				{

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
 using Android.Device;
 using EFBHD.Services;
 using Xunit;
@@ -37,6 +40,38 @@ namespace EFBHD.Tests
 			if (services != null)
 				services.Dispose();
 			services = null;
+		}
+
+		//stops the replacement services and answers on their port instead, until disposed: answer(path and query)
+		//gives the body of a 200 reply, null a 404 (a service answering what the replacements never do)
+		public static IDisposable ServeInstead(Func<string, string> answer)
+		{
+			StopServices();
+			var listener = new HttpListener();
+			listener.Prefixes.Add("http://localhost:8765/");
+			listener.Start();
+			Task.Run(async () =>
+			{
+				while (true)
+				{
+					HttpListenerContext context;
+					try
+					{
+						context = await listener.GetContextAsync();
+					}
+					catch
+					{
+						return;
+					}
+					context.Request.InputStream.CopyTo(Stream.Null);
+					string text = answer(context.Request.Url.PathAndQuery);
+					byte[] body = Encoding.UTF8.GetBytes(text ?? "not found");
+					context.Response.StatusCode = text == null ? 404 : 200;
+					context.Response.OutputStream.Write(body, 0, body.Length);
+					context.Response.Close();
+				}
+			});
+			return listener;
 		}
 
 		//a file on the SD card, its folders made

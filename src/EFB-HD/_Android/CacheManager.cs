@@ -75,6 +75,8 @@ namespace EFBHD
 		public static long GetDocumentCacheSize()
 		{
 			var directory = new DirectoryInfo(FolderLocations.ConvertedPdfsFolder());
+			if (!directory.Exists)
+				return 0;
 			return directory.EnumerateFiles("*_*.png", SearchOption.TopDirectoryOnly).Sum(fi => fi.Length);
 		}
 

@@ -67,7 +67,8 @@ namespace EFBHD
 			}
 			catch
 			{
-				result = string.Empty;
+				//keep the types we have (none yet on a first run)
+				result = File.Exists(filename) ? File.ReadAllText(filename) : "[]";
 			}
 				
 			using (StreamWriter writer = new StreamWriter(filename)) 

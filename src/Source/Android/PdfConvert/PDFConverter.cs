@@ -59,7 +59,8 @@ namespace EFBHD
 			ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(this.Application);
 			bool autoStart = prefs.GetBoolean(this.GetString(Resource.String.pref_key_map_pdfautostartonredownload), false);
 
-			if (autoStart)
+			//only once: OnStart comes again each time the activity returns to the foreground
+			if (autoStart && this.pdfManager == null)
 			{
 				this.DoTheConversion();
 			}

@@ -18,6 +18,7 @@ namespace EFBHD
 		private bool uploadCompleteMessageDone;
 		private int pagesToDownload;
 		private int pagesDownloaded;
+		private Exception pageDownloadError;
 
 		public PDFManager (Context context, string pdfFilename)
 		{
@@ -226,9 +227,9 @@ namespace EFBHD
 			{
 				xml = System.Text.Encoding.UTF8.GetString(result, 0, result.Length);
 				
-				if(string.IsNullOrEmpty(xml) || xml.Length < 3 || xml.IndexOf("_")==0)
+				if(string.IsNullOrEmpty(xml) || xml.Length < 3 || xml.IndexOf("_")<=0)
 				{
-					return;
+					ShowDownloadErrorSafe(context.GetString(Resource.String.errmsg_can_not_convert) + " - " + xml);
 				}
 				else
 				{
@@ -259,13 +260,25 @@ namespace EFBHD
 
 		private void DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
 		{
-			Interlocked.Increment(ref pagesDownloaded);
+			if (e.Error != null)
+			{
+				pageDownloadError = e.Error;
+			}
 
 			UpdateStatusLabel(string.Format(context.GetString(Resource.String.downloading_pdf_image), e.UserState));
 
-			if (pagesDownloaded == this.pagesToDownload)
+			if (Interlocked.Increment(ref pagesDownloaded) == this.pagesToDownload)
 			{
-				CloseProgressDialog();
+				if (pageDownloadError != null)
+				{
+					//a page is missing: keep none, so the pdf is converted again next time
+					this.RemoveConvertedFiles();
+					ShowDownloadErrorSafe(context.GetString(Resource.String.errmsg_can_not_convert) + " - " + pageDownloadError.Message);
+				}
+				else
+				{
+					CloseProgressDialog();
+				}
 			}
 		}
 

@@ -147,6 +147,10 @@ namespace EFBHD
 		{
 			bool isCommaDecimalPoint=false;
 
+			//this thread serves only the connection it was started for
+			StreamReader reader = streamReader;
+			StreamWriter writer = streamWriter;
+
 			double testDecimal=123.45;
 			string testDecimalStr = testDecimal.ToString();
 
@@ -154,7 +158,7 @@ namespace EFBHD
 				isCommaDecimalPoint=true;
 
 
-			while (active)
+			while (active && reader == streamReader)
 			{
 				try
 				{
@@ -162,12 +166,12 @@ namespace EFBHD
 					SimVars simVars=new SimVars();
 
 					//write command to fsuipc
-					streamWriter.WriteLine("req_gmap_dat" + "\n");
-					streamWriter.Flush();
+					writer.WriteLine("req_gmap_dat" + "\n");
+					writer.Flush();
 
 					//read response (gpx currently)
-					string response = streamReader.ReadLine().Trim();
-					streamReader.DiscardBufferedData();
+					string response = reader.ReadLine().Trim();
+					reader.DiscardBufferedData();
 
 					//replace commas that might be in decimals
 					string[] strArrData = response.Replace(",", ".").Split("|".ToCharArray());
@@ -208,7 +212,7 @@ namespace EFBHD
 				}
 				catch(Exception ex)
 				{
-					if(ex is SocketException)
+					if(ex is SocketException && reader == streamReader)
 					{
 						this.Disconnect();
 						activity.RunOnUiThread(() => 
@@ -220,7 +224,7 @@ namespace EFBHD
 								.Show();      
 						} );
 					}
-					else if(ex is IOException && ex.InnerException is SocketException)
+					else if(ex is IOException && ex.InnerException is SocketException && reader == streamReader)
 					{
 						this.Disconnect();
 						activity.RunOnUiThread(() => 

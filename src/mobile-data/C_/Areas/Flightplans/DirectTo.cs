@@ -88,7 +88,7 @@ namespace EFBHD
 			var lat = MapCenter.Lat;
 			var lon = MapCenter.Lon;			
 			var url = ValleTixJson.FetchValue(this, GetString(Resource.String.valbezo_directto_nearestairports));			
-			var urlwparms = String.Format(url, lat, lon, showLand, showSea, showHeli);
+			var urlwparms = String.Format(System.Globalization.CultureInfo.InvariantCulture, url, lat, lon, showLand, showSea, showHeli);
 
 			// updated list of nearest airports
 			nearestAirports = new List<NearestAirport>();
@@ -281,7 +281,16 @@ namespace EFBHD
 				responseFromServer = responseFromServer.Replace("{\"NearestAirports\":", string.Empty);
 				responseFromServer = responseFromServer.Replace("}]}", "}]");
 
-				System.Json.JsonValue json = System.Json.JsonValue.Parse(responseFromServer);
+				System.Json.JsonValue json;
+				try
+				{
+					json = System.Json.JsonValue.Parse(responseFromServer);
+				}
+				catch
+				{
+					// not a list of airports (e.g. an error page): list none
+					json = System.Json.JsonValue.Parse("[]");
+				}
 				
 				foreach (System.Json.JsonObject item in json)
 				{
@@ -310,7 +319,7 @@ namespace EFBHD
 			((DirectTo)activity).ListAdapter = new NearestAirportsAdapter(activity, nearestAirports);				
 			
 			// close progress dialog
-			progress.Hide();
+			progress.Dismiss();
 		}
 	}	
 	

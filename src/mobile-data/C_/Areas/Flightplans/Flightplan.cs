@@ -171,7 +171,9 @@ namespace EFBHD
 			//load up a dictionary with <tag, value>
 			Dictionary<string, string> parsed = rawplan.Split('\n')				
 				.Select(x => x.Split('='))
-				.ToDictionary(x => x[0], x => x[1]);			
+				.Where(x => x.Length > 1)
+				.GroupBy(x => x[0])
+				.ToDictionary(x => x.Key, x => x.Last()[1]);			
 			
 			//load up a collection of waypoint arrays in route order
 			var waypoints = new List<WaypointArray>();				
@@ -460,7 +462,7 @@ namespace EFBHD
 			}
 			
 			// close progress dialog
-			progress.Hide();		
+			progress.Dismiss();		
 				
 			// close "Choose File" dialog
 			activity.Finish();
@@ -541,6 +543,10 @@ namespace EFBHD
 						var mybitmap = BitmapFactory.DecodeStream(dataStream2);
 						webResponse.Close();
 						
+						// no image: cache nothing, so it is asked for again next time
+						if (mybitmap == null)
+							continue;
+						
 						// cache the image to disk
 						using (var fs = new System.IO.FileStream(filenamepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite))
 						{
@@ -571,7 +577,7 @@ namespace EFBHD
 			
 			((FlightplansAdapter)listAdapter).Insert(new Flightplan() { Type="Clear Loaded Flightplan", Description="Remove the flightplan and waypoints from the map display", Filename=string.Empty }, 0); 			
 			((FlightplansAdapter)listAdapter).NotifyDataSetChanged();	
-			progress.Hide();
+			progress.Dismiss();
 		}			
 	}
 }
