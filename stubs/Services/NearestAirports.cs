@@ -33,8 +33,7 @@ namespace EFBHD.Services
 
 		private static readonly Lazy<List<Airport>> airports = new Lazy<List<Airport>>(Load);
 
-		//GET /nearest?lat&lon&land&sea&heli (flags 1 = include) -> nearest first, at most MaxAnswers;
-		//none -> an empty answer (the app turns {"NearestAirports":[]} into invalid JSON)
+		//GET /nearest?lat&lon&land&sea&heli (flags 1 = include) -> nearest first, at most MaxAnswers
 		public static Reply Answer(NameValueCollection query)
 		{
 			double lat, lon;
@@ -48,8 +47,6 @@ namespace EFBHD.Services
 				.OrderBy(a => a.Distance)
 				.Take(MaxAnswers)
 				.ToList();
-			if (found.Count == 0)
-				return Reply.Text(200, string.Empty);
 
 			//compact, numbers invariant; JSON types as LoadNearestAirportsTask1 casts them
 			var answer = new
