@@ -85,10 +85,8 @@ namespace EFBHD
 				showHeli = 1;
 
 			
-			var lat = MapCenter.Lat;
-			var lon = MapCenter.Lon;			
 			var url = ValleTixJson.FetchValue(this, GetString(Resource.String.valbezo_directto_nearestairports));			
-			var urlwparms = String.Format(System.Globalization.CultureInfo.InvariantCulture, url, lat, lon, showLand, showSea, showHeli);
+			var urlwparms = String.Format(System.Globalization.CultureInfo.InvariantCulture, url, MapCenter.Lat, MapCenter.Lon, showLand, showSea, showHeli);
 
 			// updated list of nearest airports
 			nearestAirports = new List<NearestAirport>();

@@ -396,8 +396,7 @@ namespace EFBHD
 			string wsrawmsg;
 				
 			// read the uxtext file from disk
-			var plantext_filepath = flightplan.Filename;
-			using (var sr = new System.IO.StreamReader (plantext_filepath)) 
+			using (var sr = new System.IO.StreamReader (flightplan.Filename)) 
 			{
 				wsrawmsg = sr.ReadToEnd();
 			}

@@ -42,7 +42,7 @@ namespace EFBHD
             else
                 text = File.ReadAllText(filename);
 
-            List<string> lines = new List<string>(text.Split('\n').ToList());
+            List<string> lines = text.Split('\n').ToList();
             for (int i = 0; i < lines.Count - 1; i = i + 2)
             {
                 if (i + 1 > lines.Count)

@@ -16,7 +16,6 @@ using Android.Webkit;
 using System.Threading;
 using Android.Graphics.Drawables;
 using System.Timers;
-using EFBHD;
 
 namespace EFBHD
 {

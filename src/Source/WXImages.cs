@@ -62,9 +62,6 @@ namespace EFBHD
 			weatherLayout.Id = 100;
 			weatherLayout.LayoutParameters = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.FillParent, ViewGroup.LayoutParams.FillParent);
 			
-			DisplayMetrics displayMetrics = new DisplayMetrics ();
-			WindowManager.DefaultDisplay.GetMetrics (displayMetrics);
-
 			SetContentView(weatherLayout);
 	
 			gll = new GlobalLayoutListener(() => 

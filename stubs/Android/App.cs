@@ -292,7 +292,6 @@ namespace Android.App
 		public Activity Parent { get; internal set; }
 		public string Title { get; set; }
 		public Window Window { get; } = new Window();
-		public IWindowManager WindowManager { get { return new WindowManagerImpl(); } }
 		public LayoutInflater LayoutInflater { get { return new LayoutInflater(this); } }
 		public Application Application { get { return Droid.Cur.App; } }
 

@@ -74,21 +74,6 @@ namespace Android.Views
 		public void ClearFlags(WindowManagerFlags flags) { Attributes.Flags &= ~flags; }
 	}
 
-	public class Display : Java.Lang.Object
-	{
-		public void GetMetrics(Android.Util.DisplayMetrics outMetrics) { Droid.Cur.FillMetrics(outMetrics); }
-	}
-
-	public interface IWindowManager
-	{
-		Display DefaultDisplay { get; }
-	}
-
-	internal class WindowManagerImpl : Java.Lang.Object, IWindowManager
-	{
-		public Display DefaultDisplay { get { return new Display(); } }
-	}
-
 	public class ViewTreeObserver : Java.Lang.Object
 	{
 		public interface IOnGlobalLayoutListener

@@ -14,8 +14,7 @@ namespace EFBHD
 
 		static ISharedPreferences GetPrefs()
 		{
-			ISharedPreferences settings = PreferenceManager.GetDefaultSharedPreferences(GetContext());
-			return settings;
+			return PreferenceManager.GetDefaultSharedPreferences(GetContext());
 		}
 
 		static string AppendSeparator(string folder)

@@ -28,10 +28,8 @@ namespace EFBHD
 
 			int fullImageWidth = 75;
 			int fullImageHeight = 50;
-			int divX = ThumbnailStartX;
-			int divY = fullImageHeight;
 			string pdfPaneCss = "<style>" + 
-				string.Format(".hiddenDiv {{visibility:hidden; width:{0}px; height:{1}px; float:left;}}", divX, divY) +
+				string.Format(".hiddenDiv {{visibility:hidden; width:{0}px; height:{1}px; float:left;}}", ThumbnailStartX, fullImageHeight) +
 				string.Format(".previewDiv {{margin:3px; width:{0}px; height:{1}px; border:2px black solid; background-color:#000000; float:left;}}", fullImageWidth, fullImageHeight) +
 
 				string.Format(".previewDiv img {{position:absolute; width:{0}px; height:{1}px; bottom:0px left:0px}}", fullImageWidth, fullImageHeight) +

@@ -50,7 +50,7 @@ namespace EFBHD
 				request.Method = context.GetString(Resource.String.WEBREQUEST_METHOD);
 				request.ContentType = context.GetString(Resource.String.WEBREQUEST_CONTENT_TYPE);
 				request.ContentLength = data.Length;
-				request.ReadWriteTimeout = (int)context.Resources.GetInteger(Resource.Integer.WEBREQUEST_READ_TIMEOUT);
+				request.ReadWriteTimeout = context.Resources.GetInteger(Resource.Integer.WEBREQUEST_READ_TIMEOUT);
 				
 				var stream = request.GetRequestStream();
 				stream.Write(data, 0, data.Length);
@@ -96,7 +96,7 @@ namespace EFBHD
 			Dictionary<string, int> planTypeCache = FlightplanUtils.GetPlanTypeCache(flightplanCacheFilename);
 			
 			string UNKNOWN = context.GetString(Resource.String.FLIGHTPLAN_TYPE_UNKNOWN);
-			int UNKNOWN_PLAN_KEY = (int)context.Resources.GetInteger(Resource.Integer.FLIGHTPLAN_TYPE_UNKNOWN_KEY);
+			int UNKNOWN_PLAN_KEY = context.Resources.GetInteger(Resource.Integer.FLIGHTPLAN_TYPE_UNKNOWN_KEY);
 			
 			foreach(var flightplan in flightplans)
 			{
@@ -124,7 +124,7 @@ namespace EFBHD
 							&& (int)json[i]["DuplicateExt"] == 1 
 							&& planTypeCache.ContainsKey(flightplan.Filename))
 						{
-							flightplan.Key = (int)planTypeCache[flightplan.Filename];
+							flightplan.Key = planTypeCache[flightplan.Filename];
 							flightplan.Type = FlightplanUtils.GetPlanTypeDescFromPlankey(json, flightplan.Key);
 							break;
 						}

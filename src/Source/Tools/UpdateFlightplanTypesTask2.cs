@@ -40,7 +40,7 @@ namespace EFBHD
 			string flightplanTypesFilename = new FlightplanTypesFilename().GetFilename(context);
 
 			string UNKNOWN = context.GetString(Resource.String.FLIGHTPLAN_TYPE_UNKNOWN);
-			int UNKNOWN_PLAN_KEY = (int)context.Resources.GetInteger(Resource.Integer.FLIGHTPLAN_TYPE_UNKNOWN_KEY);
+			int UNKNOWN_PLAN_KEY = context.Resources.GetInteger(Resource.Integer.FLIGHTPLAN_TYPE_UNKNOWN_KEY);
 			string flightplanCacheFilename = new FlightplanCacheFilename().GetFilename(context);
 
 			xml += HttpUtility.UrlEncode(FlightplanUtils.GetFlightplanFromDisk(flightplan.Filename));
@@ -54,7 +54,7 @@ namespace EFBHD
 				request.Method = context.GetString(Resource.String.WEBREQUEST_METHOD);
 				request.ContentType = context.GetString(Resource.String.WEBREQUEST_CONTENT_TYPE);
 				request.ContentLength = data.Length;
-				request.ReadWriteTimeout = (int)context.Resources.GetInteger(Resource.Integer.WEBREQUEST_READ_TIMEOUT);
+				request.ReadWriteTimeout = context.Resources.GetInteger(Resource.Integer.WEBREQUEST_READ_TIMEOUT);
 
 				var stream = request.GetRequestStream ();
 				stream.Write (data, 0, data.Length);

@@ -38,8 +38,7 @@ namespace EFBHD
 
 			this.SpinnerImage.SetAlpha(this.Resources.GetInteger(Resource.Integer.spinner_alpha));
 
-			Button converter = FindViewById<Button> (Resource.Id.buttonConvertNow);
-			converter.Click += (object sender, EventArgs e) => 
+			this.ConvertNowButton.Click += (object sender, EventArgs e) => 
 			{
 				if (this.ConversionFinishedSuccessfully)
 				{
