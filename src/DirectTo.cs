@@ -156,20 +156,20 @@ namespace EFBHD
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
 			var item = context.LayoutInflater.Inflate(Resource.Layout.directto_item, null);
-			var ca = GetItem(position);
+			var airport = GetItem(position);
 			
 			
 			// determine which image to show
 			var iconresource = -1;
-			if (ca.IsClearRequest)
+			if (airport.IsClearRequest)
 			{
 				iconresource = Resource.Drawable.blank_32x32;
 			}
-			else if (ca.IsHeli)
+			else if (airport.IsHeli)
 			{
 				iconresource = Resource.Drawable.nearest_heli;
 			}
-			else if (ca.IsSea)
+			else if (airport.IsSea)
 			{
 				iconresource = Resource.Drawable.nearest_sea;
 			}
@@ -178,7 +178,7 @@ namespace EFBHD
 				iconresource = Resource.Drawable.nearest_airplane;
 			}			
 
-			var heading = GetCompassSafeBearing((int)ca.BearingDEG - (int)Globals.LatestMagVar);
+			var heading = GetCompassSafeBearing((int)airport.BearingDEG - (int)Globals.LatestMagVar);
 						
 			// load the stuff into our UI
 			var airportimage = (ImageView)item.FindViewById(Resource.Id.directto_image);
@@ -188,11 +188,11 @@ namespace EFBHD
 			
 			// set image
 			airportimage.SetImageResource(iconresource);
-			if (!ca.IsClearRequest)
+			if (!airport.IsClearRequest)
 			{
-				airporticao.Text = ca.Icao;
-				airportstuff.Text = ca.Name;
-				airportdescription.Text = String.Format("DIST {0:0.#} NM   HDG {1:0} °T ({2:0} °M)   LAT {3:##.000}   LON {4:###.000}", ca.DistanceNM, ca.BearingDEG, heading, ca.Lat, ca.Lon);
+				airporticao.Text = airport.Icao;
+				airportstuff.Text = airport.Name;
+				airportdescription.Text = String.Format("DIST {0:0.#} NM   HDG {1:0} °T ({2:0} °M)   LAT {3:##.000}   LON {4:###.000}", airport.DistanceNM, airport.BearingDEG, heading, airport.Lat, airport.Lon);
 			}
 			else 
 			{

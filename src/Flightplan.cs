@@ -423,8 +423,8 @@ namespace EFBHD
 				dataStream.Close();
 				
 				var webResponse = webRequest.GetResponse();				
-				var dataStream2 = webResponse.GetResponseStream();
-				var reader = new System.IO.StreamReader(dataStream2);
+				var responseStream = webResponse.GetResponseStream();
+				var reader = new System.IO.StreamReader(responseStream);
 				
 				responseFromServer = reader.ReadToEnd();
 				
@@ -448,13 +448,13 @@ namespace EFBHD
 			if (responseFromServer != string.Empty)
 			{
 				// parse it into a json array string
-				var j = FlightplanUtils.GetJsonArrayFromRaw(responseFromServer);
+				var jsonArray = FlightplanUtils.GetJsonArrayFromRaw(responseFromServer);
 			
 				// load the raw flightplan into the webview javascript code
-				var ljs = string.Format(activity.GetString(Resource.String.leafletdrawflightplanjsfunction), j);
+				var javascript = string.Format(activity.GetString(Resource.String.leafletdrawflightplanjsfunction), jsonArray);
 	
 				// send it to the webview
-				Globals.WebviewForFlightplans.LoadUrl(ljs);
+				Globals.WebviewForFlightplans.LoadUrl(javascript);
 				
 				activity.SetResult(Result.Ok);
 				
@@ -538,8 +538,8 @@ namespace EFBHD
 						dataStream.Close();
 						
 						var webResponse = webRequest.GetResponse();
-						var dataStream2 = webResponse.GetResponseStream();					
-						var mybitmap = BitmapFactory.DecodeStream(dataStream2);
+						var responseStream = webResponse.GetResponseStream();					
+						var mybitmap = BitmapFactory.DecodeStream(responseStream);
 						webResponse.Close();
 						
 						// no image: cache nothing, so it is asked for again next time

@@ -54,7 +54,7 @@ namespace EFBHD
 
 			var selectedFile = fileList[position];
 			var fileOrFolderFullname = Path.Combine(currentFolder, selectedFile.FullFilename);
-			bool isFile = Path.GetExtension(fileOrFolderFullname).ToUpper() == ".PDF";
+			bool isPdfFile = Path.GetExtension(fileOrFolderFullname).ToUpper() == ".PDF";
 
 			if (selectedFile.IsGotoParent)
 			{
@@ -65,7 +65,7 @@ namespace EFBHD
 			{
 				RefreshListing(fileOrFolderFullname);
 			}
-			else if (isFile) // pdf file
+			else if (isPdfFile) // pdf file
 			{
 				PdfHelper.SelectedPdfFile = fileOrFolderFullname;
 				this.Finish();
@@ -110,13 +110,13 @@ namespace EFBHD
 					orderby f.Name
 						select f;
 
-				string flightplanFolder = FolderLocations.ConvertedPdfsFolder().ToLower().TrimEnd(Path.DirectorySeparatorChar);
+				string convertedPdfsFolder = FolderLocations.ConvertedPdfsFolder().ToLower().TrimEnd(Path.DirectorySeparatorChar);
 
 				foreach (var fldr in folders)
 				{
 					var dirname = Path.Combine(currentFolder, fldr.Name);
 					// hide the meaningless pdf image folder
-					if (!dirname.ToLower().Contains(flightplanFolder))
+					if (!dirname.ToLower().Contains(convertedPdfsFolder))
 					{
 						fileList.Add(new FileOrFolder()
 							{

@@ -37,7 +37,7 @@ namespace EFBHD
 
 			string htmlStart = pdfPaneCss + "<html><head></head><body>";
 
-			int totaleachPageInPdf = 0;
+			int pagesInPdf = 0;
 			for (int i= 0;i < 200; i ++)
 			{
 				var pagename = string.Format("{0}_{1}.png", baseFilename, i);
@@ -45,13 +45,13 @@ namespace EFBHD
 				{
 					break;
 				}
-				totaleachPageInPdf++;
+				pagesInPdf++;
 			}
 
-			PageCount = totaleachPageInPdf;
+			PageCount = pagesInPdf;
 			BasePagename = baseFilename;
 
-			for (int i= 0;i < totaleachPageInPdf; i ++)
+			for (int i= 0;i < pagesInPdf; i ++)
 			{
 				var pagename = string.Format("{0}_{1}.png", baseFilename, i);
 				string anchorForPdfPage = string.Format("<a name=\"anchorpage{0}\"></a>", i);

@@ -39,10 +39,10 @@ namespace EFBHD
 		{
 			string result;
 			
-			string xml = context.GetString(Resource.String.FLIGHTPLAN_TYPES);
+			string message = context.GetString(Resource.String.FLIGHTPLAN_TYPES);
 			string filename = new FlightplanTypesFilename().GetFilename(context);
 
-			var data = Encoding.UTF8.GetBytes(xml);
+			var data = Encoding.UTF8.GetBytes(message);
 			
 			try
 			{	

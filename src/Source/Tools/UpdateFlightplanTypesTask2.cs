@@ -36,16 +36,16 @@ namespace EFBHD
 		{
 			string result;
 
-			string xml = context.GetString(Resource.String.FLIGHTPLAN_CLASSIFIER);
+			string message = context.GetString(Resource.String.FLIGHTPLAN_CLASSIFIER);
 			string flightplanTypesFilename = new FlightplanTypesFilename().GetFilename(context);
 
 			string UNKNOWN = context.GetString(Resource.String.FLIGHTPLAN_TYPE_UNKNOWN);
 			int UNKNOWN_PLAN_KEY = context.Resources.GetInteger(Resource.Integer.FLIGHTPLAN_TYPE_UNKNOWN_KEY);
 			string flightplanCacheFilename = new FlightplanCacheFilename().GetFilename(context);
 
-			xml += HttpUtility.UrlEncode(FlightplanUtils.GetFlightplanFromDisk(flightplan.Filename));
+			message += HttpUtility.UrlEncode(FlightplanUtils.GetFlightplanFromDisk(flightplan.Filename));
 					
-			var data = Encoding.UTF8.GetBytes(xml);
+			var data = Encoding.UTF8.GetBytes(message);
 			
 			// Ask the network what the type of this file is
 			try

@@ -205,7 +205,7 @@ namespace EFBHD
 		private void UploadFileCompleted(object sender, UploadFileCompletedEventArgs e)
 		{
 			//the result is a byte array of the response from the server
-			string xml;
+			string message;
 
 			byte[] result = (e.Error == null && !e.Cancelled) ? e.Result : null;
 
@@ -214,28 +214,28 @@ namespace EFBHD
 				//is this because the user cancelled the upload?
 				if(this.UploadCancelledByUser)
 				{
-					xml = context.GetString(Resource.String.errmsg_user_cancelled);
-					ShowToastMessage(xml);
+					message = context.GetString(Resource.String.errmsg_user_cancelled);
+					ShowToastMessage(message);
 				}
 				else
 				{
-					xml = context.GetString(Resource.String.errmsg_can_not_convert) + " - " + (e.Error != null ? e.Error.Message : string.Empty);
-					ShowDownloadErrorSafe(xml);
+					message = context.GetString(Resource.String.errmsg_can_not_convert) + " - " + (e.Error != null ? e.Error.Message : string.Empty);
+					ShowDownloadErrorSafe(message);
 				}
 			}
 			else
 			{
-				xml = System.Text.Encoding.UTF8.GetString(result, 0, result.Length);
+				message = System.Text.Encoding.UTF8.GetString(result, 0, result.Length);
 				
-				if(string.IsNullOrEmpty(xml) || xml.Length < 3 || xml.IndexOf("_")<=0)
+				if(string.IsNullOrEmpty(message) || message.Length < 3 || message.IndexOf("_")<=0)
 				{
-					ShowDownloadErrorSafe(context.GetString(Resource.String.errmsg_can_not_convert) + " - " + xml);
+					ShowDownloadErrorSafe(context.GetString(Resource.String.errmsg_can_not_convert) + " - " + message);
 				}
 				else
 				{
-					string[] xmlSplitter = xml.Split(new string[] { "_" }, StringSplitOptions.None);
-					string guidFilename = xmlSplitter[0];
-					this.pagesToDownload = Convert.ToInt32(xmlSplitter[1]);
+					string[] messageParts = message.Split(new string[] { "_" }, StringSplitOptions.None);
+					string guidFilename = messageParts[0];
+					this.pagesToDownload = Convert.ToInt32(messageParts[1]);
 
 					UpdateStatusLabel(context.GetString(Resource.String.downloading_pdf_images));
 
