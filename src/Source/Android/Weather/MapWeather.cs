@@ -127,7 +127,7 @@ namespace EFBHD
 				preferences[i].Checked = enableWeather;
 			}
 
-			preferences[0].Checked = !enableWeather;
+			preferences[hideWeatherItem].Checked = !enableWeather;
 		}
 
 	}
