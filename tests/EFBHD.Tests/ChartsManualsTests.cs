@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EFBHD.Tests
 {
-	//jobs 2-4: the Charts / Manuals picker, PDF conversion by the replacement service, the navigator, force re-convert
+	//the Charts / Manuals picker, PDF conversion by the replacement service, the navigator, force re-convert
 	public class ChartsManualsTests
 	{
 		//a PDF of n small blank pages (no xref table: pdftoppm rebuilds it)

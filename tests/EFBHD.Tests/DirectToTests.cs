@@ -4,7 +4,7 @@ using Xunit;
 
 namespace EFBHD.Tests
 {
-	//job 10: direct-to the airports nearest the map center, from the replacement nearest-airports service
+	//direct-to the airports nearest the map center, from the replacement nearest-airports service
 	public class DirectToTests
 	{
 		//the map center (where the simulator last put the aircraft) just south of Boeing Field, KBFI 10 °T away
@@ -19,7 +19,7 @@ namespace EFBHD.Tests
 		}
 
 		[Fact]
-		public void Job10_NearestAirportsListed_PickDrawsTheDirectToLine()
+		public void NearestAirportsListed_PickDrawsTheDirectToLine()
 		{
 			using (var t = OnMapNearSeattle(0))
 			{

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace EFBHD.Tests
 {
-	//job 11 (flightplans on the map) and the rules it rests on
+	//flightplans on the map and the rules they rest on
 	public class FlightplansTests
 	{
 		const string Fms = "I\n3 version\n1\n2\n1 KSFO 0.000000 37.618800 -122.375000\n11 ALCAT 0.000000 37.830000 -122.420000\n1 KOAK 0.000000 37.721300 -122.220800\n";

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace EFBHD.Tests
 {
-	//jobs 6-9: the Map tab, its entitlements, chart layers, navaids and weather overlays
+	//the Map tab, its entitlements, chart layers, navaids and weather overlays
 	public class MapTests
 	{
 		//the tick marks of a preference screen, one character a preference ("x" or " ")
@@ -27,7 +27,7 @@ namespace EFBHD.Tests
 		}
 
 		[Fact]
-		public void Job6_UnpaidMapOffersBaseMapAndCubaWacOnly()
+		public void UnpaidMapOffersBaseMapAndCubaWacOnly()
 		{
 			using (var t = new TestDevice().Launch())
 			{
@@ -45,7 +45,7 @@ namespace EFBHD.Tests
 		//the entitlements are asked with the last name and code from Settings (code without spaces);
 		//granted charts and navaids give their rows and the registered map, another code gets the unpaid answer
 		[Fact]
-		public void Job6_EntitlementsGrantedForTheRegisteredNameAndCodeOnly()
+		public void EntitlementsGrantedForTheRegisteredNameAndCodeOnly()
 		{
 			Entitlements.Grant("Smith", "123456", "navaids=1&ussec=1&userl=1");
 			try
@@ -71,7 +71,7 @@ namespace EFBHD.Tests
 		}
 
 		[Fact]
-		public void Job7_PickedChartLayerIsLoadedIntoTheMap_BackLoadsNone()
+		public void PickedChartLayerIsLoadedIntoTheMap_BackLoadsNone()
 		{
 			using (var t = new TestDevice().Launch())
 			{
@@ -97,7 +97,7 @@ namespace EFBHD.Tests
 		}
 
 		[Fact]
-		public void Job8_BackFromNavaidsShowsRunwaysThenEachTickedNavaid()
+		public void BackFromNavaidsShowsRunwaysThenEachTickedNavaid()
 		{
 			using (var t = new TestDevice().Launch())
 			{
@@ -129,7 +129,7 @@ namespace EFBHD.Tests
 		}
 
 		[Fact]
-		public void Job9_BackFromWeatherShowsCloudsThenEachTickedOverlay()
+		public void BackFromWeatherShowsCloudsThenEachTickedOverlay()
 		{
 			using (var t = new TestDevice().Launch())
 			{

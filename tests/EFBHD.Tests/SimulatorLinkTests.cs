@@ -5,7 +5,7 @@ using Xunit;
 
 namespace EFBHD.Tests
 {
-	//job 12 (the simulator link on the map) against the stand-in feed, on ports 9410-9419
+	//the simulator link on the map against the stand-in feed, on ports 9410-9419
 	public class SimulatorLinkTests
 	{
 		const string SimulatorPort = "item 14";

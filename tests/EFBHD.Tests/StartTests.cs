@@ -3,7 +3,7 @@ using Xunit;
 
 namespace EFBHD.Tests
 {
-	//job 1 (start), job 13 (Settings) and job 14 (Help), and the rules the start rests on
+	//the start, Settings and Help, and the rules the start rests on
 	public class StartTests
 	{
 		//Settings items as the Settings tab numbers them
@@ -28,7 +28,7 @@ namespace EFBHD.Tests
 		}
 
 		[Fact]
-		public void SettingsShowEveryKeyAndKeepTypedValuesForTheJobs()
+		public void SettingsShowEveryKeyAndKeepTypedValues()
 		{
 			using (var app = new TestDevice().Launch())
 			{

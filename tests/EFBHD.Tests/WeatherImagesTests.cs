@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EFBHD.Tests
 {
-	//the Weather images tab (job 5) against images served by the test on localhost
+	//the Weather images tab against images served by the test on localhost
 	public sealed class WeatherImagesTests : IDisposable
 	{
 		const string Url = "http://127.0.0.1:9250/";
