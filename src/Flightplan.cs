@@ -498,7 +498,7 @@ namespace EFBHD
 		// download any missing flightplan type icons and link them to the flightplans
 		protected override Java.Lang.Object DoInBackground (params Java.Lang.Object[] @params)
 		{
-			string wsurl = context.GetString(Resource.String.valbezo_flightplantypesimg_base);
+			string wsmsgbase = context.GetString(Resource.String.valbezo_flightplantypesimg_base);
 			string filename = new FlightplanTypesFilename().GetFilename(context);
 			string filenamebase = context.GetString(Resource.String.filename_flightplantypesimg);
 				
@@ -519,7 +519,7 @@ namespace EFBHD
 				if (! System.IO.File.Exists(filenamepath))
 				{
 					// load the flightplan type image post message params
-					var wsmsg = wsurl + key;
+					var wsmsg = wsmsgbase + key;
 					var postdata = System.Text.Encoding.UTF8.GetBytes(wsmsg);
 				
 					// get the icon and save it to disk

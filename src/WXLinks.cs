@@ -63,11 +63,11 @@ namespace EFBHD
         {
             // Send the string back to the previous caller
             var results = new List<string>();
-            string nativeDescr = v.FindViewById<TextView>(Resource.Id.wxitem_description).Text.Trim();
-            results.Add(nativeDescr);
+            string descr = v.FindViewById<TextView>(Resource.Id.wxitem_description).Text.Trim();
+            results.Add(descr);
 
-            string nativeUrl = v.FindViewById<TextView>(Resource.Id.wxitem_url).Text.Trim();
-            results.Add(nativeUrl);
+            string url = v.FindViewById<TextView>(Resource.Id.wxitem_url).Text.Trim();
+            results.Add(url);
 
             Intent intent = new Intent();
             intent.PutStringArrayListExtra(GetString(Resource.String.bundleKeyWXLinks), results);
